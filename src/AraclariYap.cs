@@ -1,0 +1,108 @@
+using UnityEngine;
+
+public class AraclariYap : MonoBehaviour
+{
+  public Transform[] Araclar;
+  public Transform[] Tekerler;
+  public Transform[] Dorseler;
+  Transform arcTr;
+
+  /// <summary>
+  /// Builds the driven truck under a new root tagged "Cars", so trailer collision code treats
+  /// contact with it as a vehicle hit.
+  /// </summary>
+  public void CekiciYapimiBaslat(int cn,int renkNo)
+  {
+    GameObject arc = new GameObject("Cekici" + cn);
+    arc.tag = "Cars";
+    arc.AddComponent<Rigidbody>();
+
+    arcTr = arc.transform;
+    Transform fSakhna = Instantiate(Araclar[cn], Vector3.zero,Quaternion.identity) as Transform;
+    fSakhna.SetParent(arcTr);
+    KamyonNitelikleri n = fSakhna.GetComponent<KamyonNitelikleri>();
+    fSakhna.localPosition = n.prefabKonumu;
+    n.renkSec(renkNo);
+
+    AraciYapilandirIslet fze = arc.AddComponent<AraciYapilandirIslet>();
+    fze.cekiciNo = cn;
+    fze.aktif = true;
+
+    fze.tekerOn = Tekerler[n.tekOnID];
+    fze.tekerArka = Tekerler[n.tekArkaID];
+
+    // Needs the "KTObjesi" object that KameraKontrol creates in Awake; untagging it and parenting
+    // it to the truck makes the cameras follow the cab anchor.
+    Transform kto = GameObject.Find("KTObjesi").transform;
+    kto.tag = "Untagged";
+    kto.transform.SetParent(arcTr);
+    kto.localPosition = n.camPos;
+    kto.localEulerAngles = Vector3.zero;
+
+    Transform car = GameObject.Find("car").transform;
+    Vector3 camTrans = car.position;
+    camTrans += Vector3.up * 0.8f;
+    // Places the truck 0.8 units above the "car" marker and copies its rotation, and only then
+    // parents "car" to the anchor, so the marker's spawn pose is read before it moves.
+    arcTr.localPosition = camTrans;
+    arcTr.eulerAngles = car.eulerAngles;
+    car.transform.SetParent(kto);
+    car.localPosition = Vector3.zero;
+
+    Camera.main.transform.localPosition = camTrans;
+  }
+
+  /// <summary>
+  /// Showroom truck: kinematic, inactive and with turn signals off, so it stays still and only
+  /// displays paint and wheels.
+  /// </summary>
+  public void GaleriCekicisiYap(int cn,int renkNo)
+  {
+    GameObject galCek = new GameObject("GalCekici" + cn);
+    galCek.AddComponent<Rigidbody>();
+    galCek.GetComponent<Rigidbody>().isKinematic = true;
+
+    arcTr = galCek.transform;
+    Transform fSakhna = Instantiate(Araclar[cn], Vector3.zero, Quaternion.identity) as Transform;
+    fSakhna.SetParent(arcTr);
+    // A colour of -1 or lower turns off the whole headlight group; otherwise only the spot light
+    // inside it is switched off.
+    if (renkNo < 0) fSakhna.Find("LightFar").gameObject.SetActive(false);
+    else fSakhna.Find("LightFar").Find("Spot Light").gameObject.SetActive(false);
+    fSakhna.Find("LightSinyalSag").gameObject.SetActive(false);
+    fSakhna.Find("LightSinyalSol").gameObject.SetActive(false);
+    KamyonNitelikleri n = fSakhna.GetComponent<KamyonNitelikleri>();
+    fSakhna.localPosition = n.prefabKonumu;
+    n.renkSec(renkNo);
+
+    AraciYapilandirIslet gvi = galCek.AddComponent<AraciYapilandirIslet>();
+    gvi.cekiciNo = cn;
+    gvi.aktif = false;
+
+    gvi.tekerOn = Tekerler[n.tekOnID];
+    gvi.tekerArka = Tekerler[n.tekArkaID];
+  }
+
+  /// <summary>
+  /// The trailer's wheel mesh comes from the prefab's own tekerID, so that index must be valid in
+  /// Tekerler.
+  /// </summary>
+  public void DorseYapimiBaslat(int id,int tipID)
+  {
+    GameObject dr = new GameObject("Dorse" + id);
+    dr.AddComponent<Rigidbody>();
+
+    Transform t2 = Instantiate(Dorseler[tipID], Vector3.zero, Quaternion.identity) as Transform;
+    t2.SetParent(dr.transform);
+    DorseNitelikleri n = t2.GetComponent<DorseNitelikleri>();
+    t2.localPosition = n.prefabKonumu;
+
+    DorseYapilandirIslet sit = dr.AddComponent<DorseYapilandirIslet>();
+
+    sit.arcTekeri = Tekerler[n.tekerID];
+  }
+
+  void DumanEkle(int n)
+  {
+  }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class VolvoHizGostergesi : MonoBehaviour
+{
+    public Transform gostergePivot;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector3 oran = gostergePivot.localEulerAngles;
+        // Euler angles come back in 0..360, so values above 10 are moved into the negative range,
+        // e.g. 300 becomes -60.
+        if (oran.z > 10)
+            oran.z -= 360;
+
+        // Keeps the needle between -229 and -27.6 degrees.
+        oran.z = Mathf.Clamp(oran.z, -229, -27.6f);
+        transform.localEulerAngles = oran;
+    }
+}
