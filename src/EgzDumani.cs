@@ -13,7 +13,7 @@ public class EgzDumani : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        qq = GameObject.Find("YonetimMerkezi").GetComponent<qq>();
+        qq = GameObject.Find("AracOrganize").GetComponent<qq>();
         parSis = GetComponent<ParticleSystem>();
         mm = parSis.main;
     }
@@ -41,7 +41,7 @@ public class EgzDumani : MonoBehaviour {
         if (ar > 3) { return; }
         // Trucks 1 and 2 use only emitters with dNo of zero or more; truck 3 uses all of them.
         if (ar < 3 && dNo < 0) { tek = true; return; }
-        Transform aRacim = GameObject.Find("Arac" + ar).transform;
+        Transform aRacim = GameObject.Find("Cekici" + ar).transform;
         transform.parent = aRacim;
         // dNo sets a sideways offset of 1.3 per unit and a turn of 6 degrees per unit, e.g. dNo -1
         // gives x -1.3 and 186 degrees.
