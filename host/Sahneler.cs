@@ -95,9 +95,11 @@ public static class Sahneler
         ok.AddComponent<KamerayaBak>();
         Nesne("Ok", ok.transform).AddComponent<MeshRenderer>();
 
-        // The showroom stands beside the default start on road 18.
+        // The showroom stands beside the default start on road 18 and, like the terrain, moves
+        // with the recentring.
         GameObject galeri = Nesne("Showroom");
-        galeri.transform.position = new Vector3(-80f, 0f, 3400f);
+        galeri.tag = "Cars";
+        galeri.transform.position = new Vector3(-16720f, 0f, 7200f);
         for (int i = 0; i < 6; i++) Nesne("Bolme" + i, galeri.transform).transform.localPosition = new Vector3(0f, 0f, 8f * i);
 
         for (int i = 0; i < 2; i++)
