@@ -24,11 +24,13 @@ public static class Oturum
         Oyun.Baslat();
     }
 
-    // A later visit (so no intro): the start button loads the driving scene, and the map's
-    // start button goes to the driving screen.
+    // A later visit (so no intro) with no load, 10000 money and 200 litres, unless the given keys
+    // say otherwise: the start button loads the driving scene, and the map's start button goes
+    // to the driving screen.
     public static void Surus(params (string anahtar, object deger)[] kayit)
     {
-        Yeni(new[] { ("Kyt10", (object)1), ("IlkReklam", (object)1) }.Concat(kayit).ToArray());
+        var temel = new (string, object)[] { ("Kyt10", 1), ("Kyt52", -1), ("Kyt61", 10000), ("Kyt62", 200), ("IlkReklam", 1) };
+        Yeni(temel.Where(t => !kayit.Any(k => k.anahtar == t.Item1)).Concat(kayit).ToArray());
         K("tikla BaslaButonu");
         K("bekle 20");
         K("tikla StartButonu");
