@@ -15,5 +15,7 @@ public static class Program
             string cikti = Oyun.Komut(satir);
             if (cikti.Length > 0) Console.WriteLine(cikti);
         }
+        // As the engine does when the player quits.
+        UnityEngine.PlayerPrefs.Save();
     }
 }
