@@ -275,9 +275,8 @@ public partial class MenuYonet : MonoBehaviour
     ayna2.localPosition = trns.localPosition;
     ayna2.localEulerAngles = trns.localEulerAngles;
            ost = 3f;
-             // The width still uses ayna1's scale ratio, not ayna2's; only the 3f stretch factor
-             // differs from the first mirror, giving a texture twice as wide for the same height.
-             rt = new RenderTexture( (int)Mathf.Abs( ost * rts * ayna1.localScale.x / ayna1.localScale.y ), rts, 8 );
+             // The width follows ayna2's own aspect ratio, with a 3f stretch factor instead of 1.5f.
+             rt = new RenderTexture( (int)Mathf.Abs( ost * rts * ayna2.localScale.x / ayna2.localScale.y ), rts, 8 );
     ayna2.GetChild( 0 ).GetComponent<Camera>().targetTexture = rt;
     ayna2.GetComponent<Renderer>().material.mainTexture = rt;
     ayna2.GetChild( 0 ).GetComponent<Camera>().transform.localEulerAngles = trns.GetChild( 0 ).transform.localEulerAngles;
@@ -289,9 +288,9 @@ public partial class MenuYonet : MonoBehaviour
     ayna3.localPosition = trns.localPosition;
     ayna3.localEulerAngles = trns.localEulerAngles;
            ost = 1.5f;
-             // Same as the first mirror: 1.5 × 256 × ayna1's x/y scale ratio. With a ratio of 2
+             // Same as the first mirror: 1.5 × 256 × ayna3's x/y scale ratio. With a ratio of 2
              // this gives a 768×256 texture with an 8-bit depth buffer.
-             rt = new RenderTexture( (int)Mathf.Abs( ost * rts * ayna1.localScale.x / ayna1.localScale.y ), rts, 8 );
+             rt = new RenderTexture( (int)Mathf.Abs( ost * rts * ayna3.localScale.x / ayna3.localScale.y ), rts, 8 );
     ayna3.GetChild( 0 ).GetComponent<Camera>().targetTexture = rt;
     ayna3.GetComponent<Renderer>().material.mainTexture = rt;
     ayna3.GetChild( 0 ).GetComponent<Camera>().transform.localEulerAngles = trns.GetChild( 0 ).transform.localEulerAngles;
