@@ -38,6 +38,10 @@ public static class Oyun
     {
         Engine.Reset();
         PlayerPrefs.Reload();
+        // A fresh start of the program: the SDKs' singletons and the viewer switches start anew.
+        RewardBasedVideoAd.Reset();
+        InterstitialAd.ViewerClicks = false;
+        Firebase.Analytics.FirebaseAnalytics.Reset();
         basili.Clear();
         Engine.SceneBuilder = Sahneler.Kur;
         Engine.BuildScene(0);
