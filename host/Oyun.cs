@@ -22,6 +22,7 @@ public static class Oyun
         "surukle <x1> <y1> <x2> <y2> [kare]  parmakla sürükle\n" +
         "kistir <d1> <d2> [kare] iki parmakla yakınlaştır / uzaklaştır\n" +
         "tus <tus[,tus]> [kare] tuşu kare sayısı kadar basılı tut\n" +
+        "yaz <metin>            ekrandaki yazı alanına metni yaz\n" +
         "egim <x>               telefonu sağa (+) sola (-) eğ (gyro)\n" +
         "bekle [kare]           kareleri çalıştır (bir kare 0.02 s)\n" +
         "ekran                  ekrandaki yazılar\n" +
@@ -37,6 +38,7 @@ public static class Oyun
     public static void Baslat()
     {
         Engine.Reset();
+        RewardBasedVideoAd.Reset();
         PlayerPrefs.Reload();
         basili.Clear();
         Engine.SceneBuilder = Sahneler.Kur;
@@ -58,6 +60,7 @@ public static class Oyun
                 return Surukle(new Vector2(Ondalik(a, 1), Ondalik(a, 2)), new Vector2(Ondalik(a, 3), Ondalik(a, 4)), Sayi(a, 5, 10));
             case "kistir": return Kistir(Ondalik(a, 1), Ondalik(a, 2), Sayi(a, 3, 10));
             case "tus": return Tus(a.Length > 1 ? a[1] : string.Empty, Sayi(a, 2, 1));
+            case "yaz": return Yaz(string.Join(" ", a.Skip(1)));
             case "egim": InputState.Gravity = new Vector3(Ondalik(a, 1), -1f, 0f); return Kare(1);
             case "bekle": return Kare(Sayi(a, 1, 1));
             case "ekran": return Ekran();
@@ -215,6 +218,15 @@ public static class Oyun
         string c = Kare(Math.Max(1, kare));
         foreach (string k in t) InputState.Keys.Remove(k);
         return c + Kare(1);
+    }
+
+    // Types into the input field on the screen, as the field takes keyboard input.
+    static string Yaz(string metin)
+    {
+        InputField alan = Etkinler().Select(g => g.GetComponent<InputField>()).FirstOrDefault(f => f != null);
+        if (alan == null) return "Ekranda yok: yazı alanı";
+        alan.text = metin;
+        return Kare(1);
     }
 
     static string Ekran()

@@ -215,7 +215,11 @@ public static class Sahneler
     static void Grup(GameObject ust, string ad, int adet, Action<Transform> icerik)
     {
         Transform g = Nesne(ad, ust.transform).transform;
-        for (int i = 0; i < adet; i++) icerik?.Invoke(Nesne(i.ToString(), g).transform);
+        for (int i = 0; i < adet; i++)
+        {
+            Transform secenek = Nesne(i.ToString(), g).transform;
+            icerik?.Invoke(secenek);
+        }
     }
 
     static Transform Teker(string ad)

@@ -24,8 +24,9 @@ public class EgzDumani : MonoBehaviour {
 	}
 
     void FixedUpdate() {
-        // Runs once whenever the active truck changes; the smoke also resets qq.dmn to zero.
-        if (ar != qq.arac) { aktifAracaSet(); }
+        // Runs once whenever the active truck changes and has been built (a bought truck is built
+        // a little after qq.arac changes); the smoke also resets qq.dmn to zero.
+        if (ar != qq.arac && GameObject.Find("Cekici" + qq.arac)) { aktifAracaSet(); }
         if (tek) { return; }
         if (qq.dmn > 1f) { dumanVer(); }
         if (qq.dmn < 1f) { parSis.emissionRate = 0f; }

@@ -616,9 +616,11 @@ public partial class MenuYonet : MonoBehaviour{
 		kayitA(50, qq.arac);
 		sycMs = 1000;
 		
-		// The value stored in 66 takes on the sum of 65 and 66, and 65 is then set to zero.
+		// The value stored in 66 takes on the sum of 65 and 66, and 65 (and the new truck's
+		// distance) is then set to zero.
 		int usk = oku(65) + oku(66);
 		kayitA(65, 0);
+		topMt = 0;
 		kayitA(66, usk);
 		
 		PlayerPrefs.Save();
