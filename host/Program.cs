@@ -15,5 +15,7 @@ public static class Program
             string cikti = Oyun.Komut(satir);
             if (cikti.Length > 0) Console.WriteLine(cikti);
         }
+        // Unity writes the PlayerPrefs to disk when the application quits.
+        UnityEngine.PlayerPrefs.Save();
     }
 }

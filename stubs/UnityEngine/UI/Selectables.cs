@@ -3,6 +3,7 @@
 // copy made by Instantiate starts with no listeners, as Unity's runtime listeners.
 using System;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
@@ -15,7 +16,7 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick { get { return clicked; } }
     }
 
-    public class Slider : MonoBehaviour
+    public class Slider : MonoBehaviour, IPointerDownHandler, IDragHandler
     {
         [Serializable] public class SliderEvent : UnityEvent<float> { }
 
@@ -35,6 +36,16 @@ namespace UnityEngine.UI
                 current = v;
                 changed.Invoke(v);
             }
+        }
+
+        // A press or a drag sets the value from where the pointer is along the slider's width
+        // (left to right), as Unity's does.
+        public void OnPointerDown(PointerEventData eventData) { OnDrag(eventData); }
+        public void OnDrag(PointerEventData eventData)
+        {
+            RectTransform rt = transform as RectTransform;
+            float w = rt.sizeDelta.x * rt.lossyScale.x;
+            value = Mathf.Lerp(minValue, maxValue, (eventData.position.x - rt.position.x + w / 2f) / w);
         }
     }
 
