@@ -37,6 +37,7 @@ public static class Oyun
     public static void Baslat()
     {
         Engine.Reset();
+        RewardBasedVideoAd.Reset();
         PlayerPrefs.Reload();
         basili.Clear();
         Engine.SceneBuilder = Sahneler.Kur;

@@ -300,7 +300,8 @@ public static class Sahneler
     {
         GameObject s = Nesne("YukIstasyonu");
         Transform slots = Nesne("Slots", s.transform).transform;
-        for (int i = 0; i < 8; i++) Nesne("Slot" + i, slots).transform.localPosition = new Vector3(-21f + 6f * i, 0f, 0f);
+        // Up to nine trailers (yukleriRandomUret) and the delivery slot.
+        for (int i = 0; i < 10; i++) Nesne("Slot" + i, slots).transform.localPosition = new Vector3(-27f + 6f * i, 0f, 0f);
         GameObject kapi = Nesne("Kapi", s.transform);
         kapi.transform.localPosition = new Vector3(0f, 0f, -30f);
         BoxCollider alan = kapi.AddComponent<BoxCollider>();
