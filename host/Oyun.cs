@@ -38,7 +38,6 @@ public static class Oyun
     public static void Baslat()
     {
         Engine.Reset();
-        RewardBasedVideoAd.Reset();
         PlayerPrefs.Reload();
         // A fresh start of the program: the SDKs' singletons and the viewer switches start anew.
         RewardBasedVideoAd.Reset();
