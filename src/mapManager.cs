@@ -930,12 +930,12 @@ public class mapManager : MonoBehaviour
 				{
 					yolNo[noktaSayisi, 0] = tempr;
 					if (oyunHaritasi.roadList[tempr].endNode1 == eNo) {
-						// On roads leaving the junction, the spawn point is the first piece just
-						// beyond the junction-attached pieces.
-						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi + 1;
+						// On roads leaving the junction, the spawn point is the last of the
+						// junction-attached pieces, the streamed end of that road.
+						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi;
 					}
 					else {
-						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 2;
+						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 1;
 					}
 					
 					noktaSayisi++;
@@ -953,11 +953,11 @@ public class mapManager : MonoBehaviour
 					yolNo[noktaSayisi, 0] = tempr;
 					if (oyunHaritasi.roadList[tempr].endNode1 == eNo)
 					{
-						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi+1;
+						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi;
 					}
 					else
 					{
-						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 2;
+						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 1;
 					}
 					noktaSayisi++;
 				}
@@ -981,11 +981,11 @@ public class mapManager : MonoBehaviour
 					yolNo[noktaSayisi, 0] = tempr;
 					if (oyunHaritasi.roadList[tempr].endNode1 == eNo)
 					{
-						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi + 1;
+						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi;
 					}
 					else
 					{
-						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 2;
+						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 1;
 					}
 
 					noktaSayisi++;
@@ -1003,11 +1003,11 @@ public class mapManager : MonoBehaviour
 					yolNo[noktaSayisi, 0] = tempr;
 					if (oyunHaritasi.roadList[tempr].endNode1 == eNo)
 					{
-						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi + 1;
+						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi;
 					}
 					else
 					{
-						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 2;
+						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 1;
 					}
 					noktaSayisi++;
 				}
