@@ -32,8 +32,6 @@ public static class Oyun
         "reklam <erken|tikla> <acik|kapali>  reklam izleyicisinin davranışı\n" +
         "cik                    çıkış";
 
-    static readonly Dictionary<int, PointerEventData> basili = new Dictionary<int, PointerEventData>();
-
     // Starts the game at scene 0, from the save file PLAYERPREFS_FILE names.
     public static void Baslat()
     {
@@ -43,7 +41,6 @@ public static class Oyun
         RewardBasedVideoAd.Reset();
         InterstitialAd.ViewerClicks = false;
         Firebase.Analytics.FirebaseAnalytics.Reset();
-        basili.Clear();
         Engine.SceneBuilder = Sahneler.Kur;
         Engine.BuildScene(0);
         Engine.Step(1);

@@ -162,7 +162,10 @@ public static class Sahneler
     {
         GameObject k = Nesne("Kamyon" + no);
         KamyonNitelikleri kn = k.AddComponent<KamyonNitelikleri>();
-        k.AddComponent<BoxCollider>();
+        // The cab's body: traffic sees it ahead, and the wheel pivots sit inside it.
+        BoxCollider govde = k.AddComponent<BoxCollider>();
+        govde.center = new Vector3(0f, 1.2f, 0f);
+        govde.size = new Vector3(2.5f, 3f, 6f);
         kn.colorChangingParts = new[] { Cizim("Govde", k.transform).gameObject };
         kn.colorArray = new[] { Color.white, Color.red, Color.blue, Color.yellow, Color.green };
         Isik("Spot Light", Nesne("LightFar", k.transform).transform);
@@ -272,7 +275,10 @@ public static class Sahneler
     static Transform Araba(int no)
     {
         GameObject a = Nesne("Araba" + no);
-        a.AddComponent<BoxCollider>();
+        // A car's body, which its obstacle rays and the spawn check see.
+        BoxCollider govde = a.AddComponent<BoxCollider>();
+        govde.center = new Vector3(0f, 0.75f, 0f);
+        govde.size = new Vector3(2f, 1.5f, 4.5f);
         carIntelligence ci = a.AddComponent<carIntelligence>();
         foreach (string ad in new[] { "WFL", "WFR", "WRL", "WRR" }) Cizim(ad, a.transform);
         ci.colorChangingParts = new[] { Cizim("Body", a.transform).gameObject };
