@@ -78,7 +78,5 @@ namespace UnityEngine
             tMax = Math.Min(tMax, t2);
             return tMin <= tMax;
         }
-
-        public override string ToString() => "Center: " + center + ", Extents: " + extents;
     }
 }

@@ -20,7 +20,5 @@ namespace UnityEngine
         }
 
         public Vector3 GetPoint(float distance) => origin + dir * distance;
-
-        public override string ToString() => "Origin: " + origin + ", Dir: " + dir;
     }
 }

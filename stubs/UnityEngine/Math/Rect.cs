@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.Rect: a 2D rectangle given by its corner (x, y) and size.
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -26,8 +25,5 @@ namespace UnityEngine
 
         // Min edges included, max edges excluded.
         public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
-
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture,
-            "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
     }
 }

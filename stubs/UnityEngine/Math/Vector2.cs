@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.Vector2: a 2D vector of floats with Unity's operators and helpers.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -76,8 +75,5 @@ namespace UnityEngine
         public bool Equals(Vector2 o) => x.Equals(o.x) && y.Equals(o.y);
         public override bool Equals(object o) => o is Vector2 v && Equals(v);
         public override int GetHashCode() => HashCode.Combine(x, y);
-
-        public override string ToString() =>
-            string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
     }
 }

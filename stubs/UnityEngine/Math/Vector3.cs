@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Vector3: a 3D vector of floats with Unity's operators and helpers
 // (left-handed: +x right, +y up, +z forward).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -81,8 +80,5 @@ namespace UnityEngine
         public bool Equals(Vector3 o) => x.Equals(o.x) && y.Equals(o.y) && z.Equals(o.z);
         public override bool Equals(object o) => o is Vector3 v && Equals(v);
         public override int GetHashCode() => HashCode.Combine(x, y, z);
-
-        public override string ToString() =>
-            string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
     }
 }
