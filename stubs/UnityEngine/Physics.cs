@@ -56,7 +56,7 @@ namespace UnityEngine
             return true;
         }
 
-        static bool InScene(Component c)
+        internal static bool InScene(Component c)
         {
             return !c.destroyed && !c.owner.isAsset && !c.owner.destroyed && c.owner.activeInHierarchy;
         }

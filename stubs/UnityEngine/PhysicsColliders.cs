@@ -34,7 +34,7 @@ namespace UnityEngine
 
         internal bool Live
         {
-            get { return isEnabled && !destroyed && !owner.isAsset && !owner.destroyed && owner.activeInHierarchy; }
+            get { return isEnabled && Physics.InScene(this); }
         }
 
         // The Rigidbody on this object or the nearest parent that has one.
