@@ -136,6 +136,7 @@ public partial class MenuYonet:MonoBehaviour
         if (videoSebebi == 5) { str = "Trafik Ceza Videosu"; }
         if (videoSebebi == 6) { str = "Yükten cayma Videosu"; }
         analitikMesajGonder(str);
+        videoSebebi = 0;
     }
     public void videoKapatildi()
     {

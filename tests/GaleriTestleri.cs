@@ -60,6 +60,23 @@ public class GaleriTestleri
         K("bas 1");
         K("bekle 100");
         Assert.True(Q.hiz > 1f);
+
+        // A later purchase with the video declined costs the full price the sums showed: the
+        // first video's discount is not given again.
+        K("birak 1");
+        K("bas 2");
+        K("bekle 300");
+        K("birak 2");
+        K("cagir GaleriyiGezMsj1");
+        K("tikla 109");
+        if (Alan<int>(Menu, "alternatif") == alt) K("tikla 47");
+        K("tikla 46");
+        int kalan = Para + Alan<int>(Menu, "mevArcDegeri") - Fiyat;
+        Assert.Contains(kalan.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture).Replace(",", " ") + " Tl", Metin("metinC"));
+        K("tikla 109");
+        K("tikla 30");
+        K("bekle 30");
+        Assert.Equal(kalan, Para);
     }
 
     // Price colour, the 95 % limit while a video is ready, closing the video early, the limit
