@@ -182,9 +182,16 @@ public static class Sahneler
         Transform hiz = Nesne("Ibre", Nesne("HizMerkez", k.transform).transform).transform;
         Nesne("Ibre", Nesne("DevirMerkez", k.transform).transform);
         Transform yakit = Nesne("Ibre", Nesne("YakitMerkez", k.transform).transform).transform;
-        Nesne("HizGostergesi", k.transform).AddComponent<VolvoHizGostergesi>().gostergePivot = hiz;
+        // Trucks 0, 2 and 4 carry the Volvo speed gauge, whose needle turns the negative way, about
+        // 200 degrees for 100 km/h across its sweep from -27.6 to -229; the others read their
+        // needle's angle out digitally.
+        if (no % 2 == 0)
+        {
+            kn.GostergeHizYuz = -200f;
+            Nesne("HizGostergesi", k.transform).AddComponent<VolvoHizGostergesi>().gostergePivot = hiz;
+        }
+        else hiz.gameObject.AddComponent<HizAnalogToDigital>().digitalGosterge = Yazi("DijitalHiz", k.transform);
         Nesne("YakitGostergesi", k.transform).AddComponent<VolvoYakitGostergesi>().gostergePivot = yakit;
-        hiz.gameObject.AddComponent<HizAnalogToDigital>().digitalGosterge = Yazi("DijitalHiz", k.transform);
         Nesne("CamSusu", k.transform).AddComponent<CamSusuSallan>();
 
         GameObject a = Nesne("Aksesuarlar", k.transform);

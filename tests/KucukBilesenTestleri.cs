@@ -39,27 +39,28 @@ public class KucukBilesenTestleri
         K("bekle 100");
         Assert.True(kapi.kapi1.localEulerAngles.z < 20f);
 
-        // Gauges: the Volvo speed gauge rests at its stop, the fuel gauge takes the fuel needle's
-        // angle as its length, the digital speed reads the speed needle.
-        Transform hiz = Bul("HizMerkez").GetChild(0), yakit = Bul("YakitMerkez").GetChild(0);
+        // Gauges: the Volvo speed gauge rests at its stop and moves along its sweep as the speed
+        // grows; the fuel gauge takes the fuel needle's angle as its length.
+        Transform yakit = Bul("YakitMerkez").GetChild(0);
         Transform hizG = Bul("HizGostergesi"), yakitG = Bul("YakitGostergesi"), susu = Bul("CamSusu");
-        TextMesh dijital = Bul("DijitalHiz").GetComponent<TextMesh>();
         Assert.Equal(-27.6f, Mathf.DeltaAngle(0f, hizG.localEulerAngles.z), 1);
-        Assert.Equal("0", dijital.text);
         K("tikla 20");
         K("bekle 60");
         K("bas 1");
         K("bekle 100");
         Assert.NotEqual(0f, Mathf.DeltaAngle(0f, susu.localEulerAngles.x));
         K("bekle 200");
-        Assert.True(int.Parse(dijital.text) > 5);
-        Assert.InRange(Mathf.DeltaAngle(0f, hizG.localEulerAngles.z), -229.01f, -27.59f);
+        float yavas = Mathf.DeltaAngle(0f, hizG.localEulerAngles.z);
+        K("bekle 400");
+        float hizli = Mathf.DeltaAngle(0f, hizG.localEulerAngles.z);
+        Assert.InRange(yavas, -229f, -28f);
+        Assert.InRange(hizli, -229f, yavas - 1f);
         Assert.Equal(yakit.localEulerAngles.z, yakitG.localScale.z, 1);
         K("birak 1");
         K("bas 2");
-        K("bekle 300");
+        K("bekle 400");
         Assert.Equal(0f, Q.hiz, 1);
-        Assert.Equal("0", dijital.text);
+        Assert.Equal(-27.6f, Mathf.DeltaAngle(0f, hizG.localEulerAngles.z), 1);
         Assert.Equal(yakit.localEulerAngles.z, yakitG.localScale.z, 1);
 
         // Debug movers: w forward and a/d turn "Obje"; arrows move and turn "SerbestKamera".
@@ -72,5 +73,19 @@ public class KucukBilesenTestleri
         Assert.Equal(200f, serbest.position.z, 1);
         K("tus left 18");
         Assert.Equal(270f, serbest.eulerAngles.y, 1);
+
+        // The other trucks read the speed needle out digitally.
+        Surus(("Kyt50", 1));
+        TextMesh dijital = Bul("DijitalHiz").GetComponent<TextMesh>();
+        Transform hiz = Bul("HizMerkez").GetChild(0);
+        K("bekle 60");
+        Assert.Equal("0", dijital.text);
+        K("tikla 20");
+        K("bekle 60");
+        K("bas 1");
+        K("bekle 300");
+        // It shows the needle's angle, refreshed twice a second.
+        Assert.True(int.Parse(dijital.text) > 5);
+        Assert.InRange(hiz.localEulerAngles.z - int.Parse(dijital.text), -2f, 2f);
     }
 }
