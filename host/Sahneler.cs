@@ -215,8 +215,9 @@ public static class Sahneler
         cp.paraIcAydinlatma = fiyat; cp.paraIcAksesuarPerde = fiyat;
         cp.paraIcAksesuar1 = new[] { 0, 500, 700, 900 };
         cp.paraIcAksesuar2 = cp.paraIcAksesuar1;
-        cp.paraKorna = new[] { 0, 800, 1200, 1600, 2000 };
-        cp.paraSuspansiyon = new[] { 0, 3000, 4000, 5000 };
+        // Horns and suspensions have no "none" choice, so their first options have a price too.
+        cp.paraKorna = new[] { 400, 800, 1200, 1600, 2000 };
+        cp.paraSuspansiyon = new[] { 1000, 3000, 4000, 5000 };
         return k.transform;
     }
 

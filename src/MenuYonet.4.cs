@@ -259,6 +259,7 @@ public partial class MenuYonet : MonoBehaviour{
 	void platformYap(){
 		AracYap.GaleriCekicisiYap(qq.arac, renkNo);
 		cusCekici = GameObject.Find("GalCekici"+qq.arac).transform;
+		cusCekici.tag = "Cars";
 		cusCekici.localEulerAngles = Vector3.zero;
 		prfPos = cusCekici.GetComponentInChildren<KamyonNitelikleri>().prefabKonumu;
 		cusCekici.localPosition = new Vector3(0, -100, -prfPos.z);

@@ -66,12 +66,38 @@ public class ModifiyeTestleri
         Assert.Equal(0.33f, Alan<float>(arac, "kDelay"));
     }
 
+    // Entered far enough from the origin that the world is recentred while in the garage: the
+    // copy moves with the camera, which stays on it and on its parts.
+    [Fact]
+    public void MerkezlemedeKameraAractaKalir()
+    {
+        Surus();
+        K("tikla 20");
+        K("bekle 60");
+        K("bas 1");
+        Vector2 Yer() { return new Vector2(Cekici.transform.position.x, Cekici.transform.position.z); }
+        for (int i = 0; i < 300 && Yer().magnitude < 720f; i++) K("bekle 10");
+        K("birak 1");
+        mapManager harita = GameObject.Find("YonetimMerkezi").GetComponent<mapManager>();
+        Vector3 merkez = Alan<Vector3>(harita, "merkezlemeOffseti");
+        Transform kopya = ModifiyeyeGir(), kto = GameObject.Find("KTObjesi").transform;
+        for (int i = 0; i < 600 && Alan<Vector3>(harita, "merkezlemeOffseti") == merkez; i++) K("bekle 1");
+        Assert.NotEqual(merkez, Alan<Vector3>(harita, "merkezlemeOffseti"));
+        Assert.Equal(kopya.position, kto.position);
+        Assert.True(Vector3.Distance(Camera.main.transform.position, kopya.position) < 30f);
+        K("tikla 71");
+        K("bekle 50");
+        Assert.Equal(Grup(kopya, "Ruzgarliklar").position, kto.position);
+        Assert.True(Vector3.Distance(Camera.main.transform.position, kopya.position) < 30f);
+    }
+
     // A saved part: the dearer one is beyond the money and cannot be bought, the saved one is
-    // "existing", none is "remove" and costs nothing; reset goes back to the saved part.
+    // "existing", none is "remove" and costs nothing; reset goes back to the saved part. The first
+    // horn and suspension, which have no "none", can be bought back.
     [Fact]
     public void ParcaFiyatlari()
     {
-        Surus(("Kyt61", 2000), ("Aksesuarruzgarlik", 1));
+        Surus(("Kyt61", 2000), ("Aksesuarruzgarlik", 1), ("Aksesuarkorna", 2), ("Aksesuarsuspansiyon", 1));
         Transform kopya = ModifiyeyeGir();
         GameObject buton = Alan<Transform>(Menu, "customAlBut").gameObject;
         K("tikla 71"); K("tikla 87");
@@ -89,5 +115,15 @@ public class ModifiyeTestleri
         K("tikla 71"); K("tikla 86"); K("tikla 89");
         Assert.Equal(2000, Para);
         Assert.Equal("0", Kayit("Aksesuarruzgarlik"));
+
+        K("tikla 82"); K("tikla 86"); K("tikla 86");
+        Assert.Equal("Fiyatı:  400 Tl", Yazi);
+        Assert.True(buton.activeSelf);
+        K("tikla 83"); K("tikla 86");
+        Assert.StartsWith("Fiyatı: 1 000 Tl", Yazi);
+        Assert.True(buton.activeSelf);
+        K("tikla 89");
+        Assert.Equal(1000, Para);
+        Assert.Equal("0", Kayit("Aksesuarsuspansiyon"));
     }
 }
