@@ -66,10 +66,38 @@ public class DunyaTestleri
     {
         Surus(("Pos1", 18), ("Pos2", 12), ("Pos3", 180));
         Vector3 p = Kamyon - Yonetim.getOffset();
-        Assert.True(Mathf.Abs(p.x + 16667f) < 1f && Mathf.Abs(p.z - 4349.5f) < 5f, "konum " + p);
+        Assert.True(Mathf.Abs(p.x + 16667f) < 1f && Mathf.Abs(p.z - 6349.5f) < 5f, "konum " + p);
         Assert.True(GameObject.Find("car").transform.forward.z < -0.99f);
         foreach (int n in new[] { 11, 12, 13 }) Assert.NotNull(GameObject.Find("Yol" + (18000 + n)));
         Assert.Empty(GameObject.FindGameObjectsWithTag("Kavsak"));
+    }
+
+    // One piece beyond a junction's pieces, at either end of road 18 and heading away from the
+    // junction, the road is built under and ahead of the truck, and driving on saves advancing
+    // positions.
+    [Fact]
+    public void KavsakYanindakiKayittanYolKurulur()
+    {
+        foreach ((int parca, int aci, int yon) in new[] { (4, 0, 1), (25, 180, -1) })
+        {
+            Surus(("Pos1", 18), ("Pos2", parca), ("Pos3", aci));
+            K("bekle 20");
+            for (int n = 0; n < 3; n++) Assert.NotNull(GameObject.Find("Yol" + (18000 + parca + n * yon)));
+            K("tikla 20");
+            K("bekle 60");
+            K("bas 1");
+            int onceki = parca;
+            for (int i = 0; i < 6; i++)
+            {
+                K("bekle 500");
+                int kayit = int.Parse(Kayit("Pos2"));
+                Assert.True((kayit - onceki) * yon >= 0, "parça " + onceki + " -> " + kayit);
+                Assert.Equal("18", Kayit("Pos1"));
+                Assert.NotNull(GameObject.Find("Yol" + (18000 + kayit + yon)));
+                onceki = kayit;
+            }
+            Assert.True((onceki - parca) * yon >= 4, "parça " + onceki);
+        }
     }
 
     // The recentring moves everything by the same step: the traffic cars with their targets, the

@@ -76,7 +76,8 @@ public class ModifiyeTestleri
         K("bekle 60");
         K("bas 1");
         Vector2 Yer() { return new Vector2(Cekici.transform.position.x, Cekici.transform.position.z); }
-        for (int i = 0; i < 300 && Yer().magnitude < 720f; i++) K("bekle 10");
+        // Past 700 from the origin, so the next check (every 10 s) recentres.
+        for (int i = 0; i < 600 && Yer().magnitude <= 700f; i++) K("bekle 10");
         K("birak 1");
         mapManager harita = GameObject.Find("YonetimMerkezi").GetComponent<mapManager>();
         Vector3 merkez = Alan<Vector3>(harita, "merkezlemeOffseti");

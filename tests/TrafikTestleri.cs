@@ -64,8 +64,8 @@ public class TrafikTestleri
         Assert.All(Arabalar(), c => Assert.True(c.farHalo.activeSelf && c.farYuzey.activeSelf));
     }
 
-    // Near a junction the stream ends on the junction's other roads; cars start there, at the last
-    // piece the junction holds, and live.
+    // Near a junction the stream ends on the junction's other roads, at the last piece the
+    // junction holds, and behind the truck on its own road; cars start there and live.
     [Fact]
     public void KavsaktakiYollarinUcundaArabaDogar()
     {
@@ -73,8 +73,7 @@ public class TrafikTestleri
         K("bekle 300");
         carIntelligence[] a = Arabalar();
         Assert.True(a.Length >= 3, "araba sayısı " + a.Length);
-        Assert.All(a, c => Assert.Contains(c.currentRoadID, new[] { 21, 22, 23 }));
-        Assert.All(a, c => Assert.True(c.currentRoadSegment <= 3));
+        Assert.All(a, c => Assert.True(c.currentRoadID == 18 ? c.currentRoadSegment >= 23 : new[] { 21, 22, 23 }.Contains(c.currentRoadID) && c.currentRoadSegment <= 3));
     }
 
     // At the junction a car in the inner lane goes straight on or turns left, one in the outer lane

@@ -227,7 +227,8 @@ public class YukTestleri
     [Fact]
     public void KavsaklardaYonOku()
     {
-        Surus(Yuklu(5, 2, 0));
+        // A piece before the station, out of its yard.
+        Surus(Yuklu(5, 2, 0).Append(("Pos2", (object)27)).ToArray());
         K("tikla 20"); K("bekle 200");
         Harita h = GameObject.Find("YonetimMerkezi").GetComponent<Harita>();
         Assert.Equal(5, Alan<int>(M, "gelKavNo"));
@@ -241,7 +242,7 @@ public class YukTestleri
         Assert.Equal(Cagir(M, "posConvert", h.nodeList[2].pos), Alan<Transform>(M, "hedefSehir").localPosition);
         K("tikla 29");
 
-        Surus(("Pos1", 22), ("Pos2", 66), ("Pos3", 260), ("Kyt52", 2), ("Kyt51", 1), ("Kyt54", 5), ("Kyt55", 2));
+        Surus(("Pos1", 22), ("Pos2", 131), ("Pos3", 260), ("Kyt52", 2), ("Kyt51", 1), ("Kyt54", 5), ("Kyt55", 2));
         K("tikla 20"); K("bekle 60"); K("bas 1");
         for (int i = 0; i < 30 && Alan<int>(M, "gelKavNo") != 25; i++) K("bekle 100");
         Assert.Equal(25, Alan<int>(M, "gelKavNo"));
