@@ -470,6 +470,8 @@ public partial class MenuYonet:MonoBehaviour
             }
         }
         slotNo = -1; alternatif = -1;
+        // A station built again while its trailers are still coming starts the chain over.
+        CancelInvoke("birDorseOlustur");
         Invoke("birDorseOlustur", 0.1F);
     }
     void yukleriRandomUret()

@@ -126,8 +126,8 @@ public class mapManager : MonoBehaviour
 		setCloseToInterVal(-1, 1);
 		setCloseToInterVal(-1, 2);
 
-		// The rebuild is left to the next Update because Destroy only takes effect at the end of
-		// the frame, and GameObject.Find would still return the pieces being removed.
+		// The rebuild waits in Update until these are gone, because Destroy only takes effect at
+		// the end of the frame, and GameObject.Find would still return the pieces being removed.
 		resetFlag = true;
 	}
 
@@ -374,6 +374,9 @@ public class mapManager : MonoBehaviour
 	void Update()
     {
         if (resetFlag) {
+			if (GameObject.FindGameObjectsWithTag("Roads").Length > 0 || GameObject.FindGameObjectsWithTag("Kavsak").Length > 0) {
+				return;
+			}
 			resetRoads();
         }
         updateRoads();

@@ -132,7 +132,8 @@ public class YakitAyarTestleri
     }
 
     // The settings (23 on the map screen): 61-65 cycle their lines in the player's language, the
-    // sliders act at once, 69 saves and applies.
+    // sliders act at once, 69 saves and applies; a new view distance rebuilds the world round the
+    // truck, while the station built at the start is still bringing out its trailers.
     [Fact]
     public void AyarlarDegisirKaydedilirUygulanir()
     {
@@ -157,6 +158,15 @@ public class YakitAyarTestleri
         K("tikla StartButonu");
         Assert.True(Alan<Transform>(Menu, "vitesBut2").gameObject.activeSelf);
         Assert.False(Alan<Text>(Menu, "saat").gameObject.activeSelf);
+
+        // The new view distance rebuilt the world round the truck: the junction ahead with its
+        // pieces, its stations and the traffic it brings.
+        K("bekle 100");
+        Assert.Equal(GameObject.Find("Kavsak5").transform, GameObject.Find("Yol18026").transform.parent);
+        Assert.NotNull(GameObject.Find("YukIstasyonu(Clone)"));
+        Assert.NotNull(GameObject.Find("Benzinlik(Clone)"));
+        for (int i = 0; i < 20 && TrafikTestleri.Arabalar().Length < 15; i++) K("bekle 100");
+        Assert.True(TrafikTestleri.Arabalar().Length >= 15);
     }
 
     // Saved settings are in force from the start, and each setting wraps round to its first
