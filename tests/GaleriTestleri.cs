@@ -72,7 +72,7 @@ public class GaleriTestleri
         if (Alan<int>(Menu, "alternatif") == alt) K("tikla 47");
         K("tikla 46");
         int kalan = Para + Alan<int>(Menu, "mevArcDegeri") - Fiyat;
-        Assert.Contains(kalan.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture).Replace(",", " ") + " Tl", Metin("metinC"));
+        Assert.Contains((string)Cagir(Menu, "sf", kalan), Metin("metinC"));
         K("tikla 109");
         K("tikla 30");
         K("bekle 30");
