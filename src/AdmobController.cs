@@ -68,6 +68,8 @@ public class AdmobController : MonoBehaviour {
     public void HandleRewardBasedVideoFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         videoHazir = false;//reklam oynamıyorken tekrar basmaya cebse diye
+        // A failed load (no network, say) is requested again 10 s later.
+        Invoke("RequestRewardBasedVideo", 10);
     }
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)

@@ -1060,8 +1060,8 @@ public class AraciYapilandirIslet : MonoBehaviour {
         motorSesi.pitch = pitMin * min + pitMax * mDev;
 
         // Engine volume scales with the camera mode squared, capped at 4, so the outside view is
-        // louder.
-        motorSesi.volume = qq.sesSev * Mathf.Lerp(motorSesi.volume, (Mathf.Min(qq.camModu * qq.camModu, 4)) * 0.15f * (0.4f + 0.6f * mDev + ex), 0.1f);
+        // louder, and with the sound level.
+        motorSesi.volume = Mathf.Lerp(motorSesi.volume, qq.sesSev * (Mathf.Min(qq.camModu * qq.camModu, 4)) * 0.15f * (0.4f + 0.6f * mDev + ex), 0.1f);
         qq.dmn = mDev + 1.1f;
     }
 
@@ -1453,12 +1453,13 @@ public class AraciYapilandirIslet : MonoBehaviour {
         SJL = new SoftJointLimit();
         SJL.limit = 11;
         cj.highAngularXLimit = SJL;
-        // Trailer pitch is held to ±11 degrees and yaw to 100 degrees.
+        // Trailer pitch is held to ±11 degrees, yaw to 100 degrees and roll to 2 degrees.
         SJL.limit = -11;
         cj.lowAngularXLimit = SJL;
         SJL.limit = 100;
         cj.angularYLimit = SJL;
         SJL.limit = 2;
+        cj.angularZLimit = SJL;
 
         don.eulerAngles = fEl;
         qq.dorBoyu = don.GetComponentInChildren<DorseNitelikleri>().dorseBoyu;
@@ -1641,6 +1642,7 @@ public class AraciYapilandirIslet : MonoBehaviour {
     void kornaYukle(int no, int pit, float s1, float t1, float s2, float t2, float s3, float t3) {
         kDelay = t1;
         string nm = "korna" + no;
+        Destroy(korSesA.clip); Destroy(korSesB.clip); Destroy(korSesC.clip);
         korSesA.clip = sesBolumuYukle(nm, s1, t1, 1);
         korSesB.clip = sesBolumuYukle(nm, s2, t2, 1);
         korSesC.clip = sesBolumuYukle(nm, s3, t3, 1);

@@ -199,6 +199,7 @@ public class CarpmaSesi : MonoBehaviour
         float[] dizi = new float[tmpNumSampl];
         carpmaSesleri.GetData(dizi, (int)(hz * st));
 
+        Destroy(carpmaSesi.clip);
         carpmaSesi.clip = AudioClip.Create("crpSes", tmpNumSampl, 1, hz, false);
         carpmaSesi.clip.SetData(dizi, 0);
     }

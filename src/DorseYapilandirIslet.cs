@@ -327,7 +327,7 @@ public class DorseYapilandirIslet : MonoBehaviour
         yaySayisi = -2.0f * YayBoyu;
         tekHz[i] = Mathf.Lerp(tekHz[i], 0, 0.1f);
       }
-      MesTrs[i].localPosition = WelPiv[i].localPosition + tUp * yaySayisi;
+      MesTrs[i].localPosition = WelPiv[i].localPosition + Vector3.up * yaySayisi;
 
       // The spin rate scales with 1/radius, so smaller wheels turn faster at the same speed.
       Mesh[i].Rotate(tekHz[i] * (1.15f / radius), 0, 0);

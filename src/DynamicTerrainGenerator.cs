@@ -212,7 +212,7 @@ public static class MeshGenerator
         float topLeftY = (height - 1) / 2f * gridSize;
 
         int vw = width;//gorunen kisim 
-        MeshData meshData = new MeshData(vw, vw);
+        MeshData meshData = new MeshData(vw, height);
         int vertexIndex = 0;
 
         for (int y = 0; y < height; y++)

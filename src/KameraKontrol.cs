@@ -129,8 +129,8 @@ public class KameraKontrol : MonoBehaviour
 
   void camModu4()
   {
+    if (qq.camModu == 2) camPosTut();
     qq.camModu = 4;
-    camPosTut();
 
     camAngle = 150;
     dikeyAci = 75;

@@ -9,7 +9,7 @@ public class KlvAnim : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // The added angle grows with game time, so the spin speeds up the longer the game runs.
-        transform.Rotate(new Vector3(0f, Time.time, 0f));
+        // Turns 60 degrees a second.
+        transform.Rotate(new Vector3(0f, Time.deltaTime * 60f, 0f));
 	}
 }

@@ -102,9 +102,9 @@ public partial class MenuYonet : MonoBehaviour
         obj.GetComponent<RawImage>().texture = ico[71 + dill];
         dilTanimla();
         obj.GetComponentInChildren<Text>().text = str;
-        // If the intro was open when the language changed, it is shown again so its text uses the
+        // If the intro is open when the language changes, its open page is written again in the
         // new language.
-        if( tnt > 0 ) { tanitimMesajSerisi(); }
+        if( tnt > 0 && qq.ekrNo == 1 ) { tanitimMetni(); }
     }
     if( dusukHiz ) { golge.localScale = Vector3.one * ( 0.94f + 0.06f * Mathf.Sin( Time.time * 6 ) ); }
     qq.gorNo = 0;
@@ -195,15 +195,15 @@ public partial class MenuYonet : MonoBehaviour
   private void loadStations()
   {
     TextAsset ham = Resources.Load( "MapData/StationList" ) as TextAsset;
-    // One station per non-empty line; fields are tab separated as name, x, y. Parsing uses the
-    // current culture's number format.
+    // One station per non-empty line; fields are tab separated as name, x, y, with a dot as the
+    // decimal point whatever the device's culture.
     string[] tRecords = ham.text.Split( new char[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries );
     int n = tRecords.Length;
     stationList = new station[ n ];
     for( int i = 0; i < n; i++ )
     { 
       string[] tValues = tRecords[ i ].Split( new char[] { '\t' } );
-      stationList[ i ] = new station( turkceKaraktereCevir( tValues[ 0 ] ), new Vector2( System.Single.Parse( tValues[ 1 ] ), System.Single.Parse( tValues[ 2 ] ) ) );
+      stationList[ i ] = new station( turkceKaraktereCevir( tValues[ 0 ] ), new Vector2( System.Single.Parse( tValues[ 1 ], System.Globalization.CultureInfo.InvariantCulture ), System.Single.Parse( tValues[ 2 ], System.Globalization.CultureInfo.InvariantCulture ) ) );
     }
   }
   /// <summary>

@@ -868,7 +868,7 @@ public partial class MenuYonet: MonoBehaviour
 		}
 		
 		if(cusFiyati==-1)	mesajMetni(10);
-		if(cusNo > 2 && cusNo < 5)	mesajMetni(11);	//Teker beedava hediye mesajı
+		else if(cusNo > 2 && cusNo < 5)	mesajMetni(11);	//Teker beedava hediye mesajı
 		else mesajMetni(6);
 		
 		mesajButonlariSet(0, -60, false);

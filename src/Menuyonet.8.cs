@@ -352,8 +352,8 @@ public partial class MenuYonet : MonoBehaviour
         {
             string[] r = lines[i].Split('\t');
             ilceler[i] = r[0];
-            ilceX[i] = float.Parse(r[1]);
-            ilceZ[i] = float.Parse(r[2]);
+            ilceX[i] = float.Parse(r[1], System.Globalization.CultureInfo.InvariantCulture);
+            ilceZ[i] = float.Parse(r[2], System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 

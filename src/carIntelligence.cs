@@ -72,6 +72,8 @@ public class carIntelligence : MonoBehaviour
     bool farYaniyor = true;
 
     GameTimeController timeController;
+    // Set when the car is removed, so the manager's count is lowered once for it.
+    bool silindi;
 
     void Start()
     {
@@ -129,7 +131,7 @@ public class carIntelligence : MonoBehaviour
         Vector2 carDir = rotateVector(curSegmentDir, 90);
         transform.rotation = Quaternion.LookRotation(new Vector3(carDir.x, 0, carDir.y));
 
-        float diffAngle = transform.eulerAngles.y - userCar.eulerAngles.y;
+        float diffAngle = Mathf.DeltaAngle(userCar.eulerAngles.y, transform.eulerAngles.y);
         // Cars facing within 60 degrees of the player's heading are turned around half the time,
         // which also reverses yon and rebuilds the path.
         if (Mathf.Abs(diffAngle) < 60 && Random.Range(0f, 1f) < .5f)
@@ -148,7 +150,7 @@ public class carIntelligence : MonoBehaviour
         Ray ray = new Ray(rayOrigin, -Vector3.up);
         if (Physics.Raycast(ray, out hit, 4.5f)) //4.5 ile bind bir oyunda 21 car kalmisti 4 kourera ile 25 arac temiz olustu. yani biraz buyutmek lazım. 4.5 ile de bir ara garip (hep ileri isaret eden kirik golge cubugu bir sekilde.. ileri orijine kacmaya calisiniyorlarmis gibi add->remove dongusune giricek gibi) oldu.
         {
-            mapYonet.decrementNumCars();
+            if (!silindi) { silindi = true; mapYonet.decrementNumCars(); }
             Destroy(gameObject);
         }
         else
@@ -157,7 +159,7 @@ public class carIntelligence : MonoBehaviour
         // Cars are not kept while qq.ekrNo is below 12 or equal to 19.
         if (this.qq.ekrNo < 12 || this.qq.ekrNo == 19) //ana menu ve bard based video ?
         {
-            mapYonet.decrementNumCars();
+            if (!silindi) { silindi = true; mapYonet.decrementNumCars(); }
             Destroy(gameObject);
         }
 
@@ -255,9 +257,9 @@ public class carIntelligence : MonoBehaviour
 
     void TekrarHareketEt()
     {
-        // Resumes only once the car is almost still and its x and z tilt sum is under 30 degrees;
-        // otherwise the flag is cleared so Update schedules another check in 10 s.
-        if (carRB.velocity.magnitude < .1f && Mathf.Abs(transform.eulerAngles.x) + Mathf.Abs(transform.eulerAngles.z) < 30)
+        // Resumes only once the car is almost still and its x and z tilt sum is under 30 degrees
+        // either way; otherwise the flag is cleared so Update schedules another check in 10 s.
+        if (carRB.velocity.magnitude < .1f && Mathf.Abs(Mathf.DeltaAngle(0, transform.eulerAngles.x)) + Mathf.Abs(Mathf.DeltaAngle(0, transform.eulerAngles.z)) < 30)
         {
             layerMask = ~((1 << 8) | (1 << 9) | (1 << 11) | (1 << 12) | (1 << 13));
             carpti = false;
@@ -382,7 +384,7 @@ public class carIntelligence : MonoBehaviour
         {
             // With no ground below, the car is destroyed and 0 is returned.
             height = 0;
-            mapYonet.decrementNumCars();
+            if (!silindi) { silindi = true; mapYonet.decrementNumCars(); }
             Destroy(gameObject);
         }
         return height;

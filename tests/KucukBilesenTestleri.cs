@@ -63,6 +63,11 @@ public class KucukBilesenTestleri
         Assert.Equal(-27.6f, Mathf.DeltaAngle(0f, hizG.localEulerAngles.z), 1);
         Assert.Equal(yakit.localEulerAngles.z, yakitG.localScale.z, 1);
 
+        // However long the game has run, the guide marker turns 60 degrees a second.
+        aci = klavuz.eulerAngles.y;
+        K("bekle 3");
+        Assert.Equal(3.6f, Mathf.DeltaAngle(aci, klavuz.eulerAngles.y), 1);
+
         // Debug movers: w forward and a/d turn "Obje"; arrows move and turn "SerbestKamera".
         Transform obje = Bul("Obje"), serbest = Bul("SerbestKamera");
         K("tus w 50");

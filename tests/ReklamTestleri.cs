@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Firebase.Analytics;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 using static Oturum;
@@ -36,10 +37,18 @@ public class ReklamTestleri
         K("bekle 2");
         K("tikla 14");
         Assert.Contains("2000 TL", K("ekran"));
+        // The network drops as the video plays, so the next one fails to load; it is asked for
+        // again and is ready once the network is back.
+        RewardBasedVideoAd.NoNetwork = true;
         K("tikla 109");
         Assert.Equal(12000, Para);
         Assert.Equal("12000", Kayit("Kyt61"));
         Assert.Contains("2000 TL Kazandınız", K("ekran"));
+        AdmobController reklam = GameObject.Find("AdmobObject").GetComponent<AdmobController>();
+        Assert.False(reklam.videoHazir);
+        RewardBasedVideoAd.NoNetwork = false;
+        K("bekle 520");
+        Assert.True(reklam.videoHazir);
     }
 
     // A first run holds interstitials back for a minute (the wait starts at the start screen);

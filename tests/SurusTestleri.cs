@@ -40,6 +40,13 @@ public class SurusTestleri
         Assert.Same(Menu.ico[69], Doku(but));
         Assert.Equal(1f, but.localScale.x);
         Assert.True(Ses("motorSesi").isPlaying);
+        // The engine's volume follows the sound level: at half the level, half as loud.
+        Q.sesSev = 1f;
+        K("bekle 150");
+        float tam = Ses("motorSesi").volume;
+        Q.sesSev = 0.5f;
+        K("bekle 150");
+        Assert.Equal(0.5f, Ses("motorSesi").volume / tam, 2);
         K("tikla 20");
         Assert.Equal(5, Q.start);
         K("bekle 60");

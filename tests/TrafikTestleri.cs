@@ -1,4 +1,5 @@
 using System.Linq;
+using StandIn;
 using UnityEngine;
 using Xunit;
 using static Oturum;
@@ -106,13 +107,16 @@ public class TrafikTestleri
 
     // Something standing in the lane ahead: the car brakes with its stop light on and stays behind
     // it; once it is gone the car drives on and the stop light goes out. A car put where no road
-    // is built is removed.
+    // is built is removed, and so is one whose spot is taken on the map screen; each is counted
+    // off once.
     [Fact]
     public void EngeldeDururYolsuzKalincaSilinir()
     {
         Surus(("Kyt76", 1));
         carIntelligence c = Araba(18, 24, -1, 1);
-        K("bekle 20");
+        K("bekle 1");
+        Vector3 dogdu = c.transform.position - Yonetim.getOffset();
+        K("bekle 19");
         Assert.False(c.stopLight.activeSelf);
         GameObject engel = new GameObject("Engel");
         engel.AddComponent<BoxCollider>().size = new Vector3(2f, 3f, 4f);
@@ -130,8 +134,38 @@ public class TrafikTestleri
         Assert.True((c.transform.position - durdu).magnitude > 3f);
         Assert.False(c.stopLight.activeSelf);
 
+        int sayi = Alan<int>(Yonetim, "totalNumCars");
         carIntelligence yolsuz = Araba(18, 10, 1, 1);
         K("bekle 2");
         Assert.False(yolsuz);
+        Assert.Equal(sayi - 1, Alan<int>(Yonetim, "totalNumCars"));
+
+        K("tikla 21");
+        GameObject dolu = new GameObject("Dolu");
+        dolu.AddComponent<BoxCollider>().size = new Vector3(40f, 3f, 40f);
+        dolu.transform.position = dogdu + Yonetim.getOffset() + Vector3.up * 1.5f;
+        sayi = Alan<int>(Yonetim, "totalNumCars");
+        carIntelligence yersiz = Araba(18, 24, -1, 1);
+        K("bekle 2");
+        Assert.False(yersiz);
+        Assert.Equal(sayi - 1, Alan<int>(Yonetim, "totalNumCars"));
+    }
+
+    // A car hit by the truck is thrown free; once it has come to rest, even tipped slightly
+    // forward, it takes to its road again.
+    [Fact]
+    public void CarpilanArabaDurulincaYolunaDoner()
+    {
+        Surus(("Kyt76", 1));
+        carIntelligence c = Araba(18, 24, -1, 1);
+        K("bekle 20");
+        Engine.SendMessage(c.gameObject, "OnCollisionEnter", new Collision(Cekici.GetComponentInChildren<Collider>(), Vector3.zero, c.transform.position));
+        Assert.True(Alan<bool>(c, "carpti"));
+        c.transform.eulerAngles = new Vector3(-2f, c.transform.eulerAngles.y, 0f);
+        K("bekle 520");
+        Assert.False(Alan<bool>(c, "carpti"));
+        Vector3 durdu = c.transform.position;
+        K("bekle 200");
+        Assert.True((c.transform.position - durdu).magnitude > 3f);
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for GoogleMobileAds.Api.RewardBasedVideoAd: the rewarded video singleton. LoadAd loads
-// at once; Show plays the video to the end (rewarded, then closed) unless the host or a test has
-// set ViewerClosesEarly (closed only).
+// at once, or fails while a test has set NoNetwork; Show plays the video to the end (rewarded,
+// then closed) unless the host or a test has set ViewerClosesEarly (closed only).
 using System;
 
 namespace GoogleMobileAds.Api
@@ -9,6 +9,8 @@ namespace GoogleMobileAds.Api
     {
         // Set only by the host or a test: the viewer closes the next videos before the end.
         public static bool ViewerClosesEarly;
+        // Set only by a test: there is no network, so loads fail.
+        public static bool NoNetwork;
 
         bool loaded;
 
@@ -19,17 +21,17 @@ namespace GoogleMobileAds.Api
         public static RewardBasedVideoAd Instance { get; private set; } = new RewardBasedVideoAd();
 
         public event EventHandler<EventArgs> OnAdLoaded;
-        // Loads never fail here, so this is never raised.
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad
-        {
-            add { }
-            remove { }
-        }
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<Reward> OnAdRewarded;
         public event EventHandler<EventArgs> OnAdClosed;
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
+            if (NoNetwork)
+            {
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Network Error" });
+                return;
+            }
             loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
@@ -52,11 +54,12 @@ namespace GoogleMobileAds.Api
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
 
-        // For the host and tests: a fresh instance (no handlers, nothing loaded) and the switch off.
+        // For the host and tests: a fresh instance (no handlers, nothing loaded) and the switches off.
         public static void Reset()
         {
             Instance = new RewardBasedVideoAd();
             ViewerClosesEarly = false;
+            NoNetwork = false;
         }
     }
 }

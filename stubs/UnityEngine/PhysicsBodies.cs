@@ -46,7 +46,7 @@ namespace UnityEngine
         public ConfigurableJointMotion xMotion = ConfigurableJointMotion.Free, yMotion = ConfigurableJointMotion.Free,
             zMotion = ConfigurableJointMotion.Free, angularXMotion = ConfigurableJointMotion.Free,
             angularYMotion = ConfigurableJointMotion.Free, angularZMotion = ConfigurableJointMotion.Free;
-        public SoftJointLimit lowAngularXLimit, highAngularXLimit, angularYLimit;
+        public SoftJointLimit lowAngularXLimit, highAngularXLimit, angularYLimit, angularZLimit;
 
         internal static readonly List<ConfigurableJoint> all = new List<ConfigurableJoint>();
         // The body connectedAnchor was worked out for when autoConfigureConnectedAnchor is on.
