@@ -150,7 +150,7 @@ public class carIntelligence : MonoBehaviour
         Ray ray = new Ray(rayOrigin, -Vector3.up);
         if (Physics.Raycast(ray, out hit, 4.5f)) //4.5 ile bind bir oyunda 21 car kalmisti 4 kourera ile 25 arac temiz olustu. yani biraz buyutmek lazım. 4.5 ile de bir ara garip (hep ileri isaret eden kirik golge cubugu bir sekilde.. ileri orijine kacmaya calisiniyorlarmis gibi add->remove dongusune giricek gibi) oldu.
         {
-            if (!silindi) { silindi = true; mapYonet.decrementNumCars(); }
+            sayidanDus();
             Destroy(gameObject);
         }
         else
@@ -159,10 +159,15 @@ public class carIntelligence : MonoBehaviour
         // Cars are not kept while qq.ekrNo is below 12 or equal to 19.
         if (this.qq.ekrNo < 12 || this.qq.ekrNo == 19) //ana menu ve bard based video ?
         {
-            if (!silindi) { silindi = true; mapYonet.decrementNumCars(); }
+            sayidanDus();
             Destroy(gameObject);
         }
 
+    }
+
+    void sayidanDus()
+    {
+        if (!silindi) { silindi = true; mapYonet.decrementNumCars(); }
     }
 
     void stopuSondur()
@@ -384,7 +389,7 @@ public class carIntelligence : MonoBehaviour
         {
             // With no ground below, the car is destroyed and 0 is returned.
             height = 0;
-            if (!silindi) { silindi = true; mapYonet.decrementNumCars(); }
+            sayidanDus();
             Destroy(gameObject);
         }
         return height;

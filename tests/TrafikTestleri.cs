@@ -1,5 +1,4 @@
 using System.Linq;
-using StandIn;
 using UnityEngine;
 using Xunit;
 using static Oturum;
@@ -157,10 +156,10 @@ public class TrafikTestleri
     public void CarpilanArabaDurulincaYolunaDoner()
     {
         Surus(("Kyt76", 1));
-        carIntelligence c = Araba(18, 24, -1, 1);
+        Araba(18, 24, -1, 1);
         K("bekle 20");
-        Engine.SendMessage(c.gameObject, "OnCollisionEnter", new Collision(Cekici.GetComponentInChildren<Collider>(), Vector3.zero, c.transform.position));
-        Assert.True(Alan<bool>(c, "carpti"));
+        K("carp cekici 0 araba");
+        carIntelligence c = Arabalar().Single(a => Alan<bool>(a, "carpti"));
         c.transform.eulerAngles = new Vector3(-2f, c.transform.eulerAngles.y, 0f);
         K("bekle 520");
         Assert.False(Alan<bool>(c, "carpti"));
