@@ -316,16 +316,16 @@ public class mapManager : MonoBehaviour
 			c = (oyunHaritasi.roadList[currentRoadID].pos[currentRoadSegment] + oyunHaritasi.roadList[currentRoadID].pos[currentRoadSegment + 1]) / 2f;
 		}
 
-		Vector2 tarafYonu = Bezier(0.5f, a, b, c);
+		Vector2 yolNoktasi = Bezier(0.5f, a, b, c);
 		Vector2 ileriYonu = Bezier(0.53f, a, b, c) - Bezier(0.47f, a, b, c);
 		// Turns the saved yaw into a direction on the XZ plane. For example, a yaw of 0 gives (0,
 		// 1), which is +Z, Unity's forward at yaw 0.
-		Vector2 sagYonu = rotateVector(Vector2.right, 90f - (int)kamyonAngle);
+		Vector2 kamyonYonu = rotateVector(Vector2.right, 90f - kamyonAngle);
 		// The sign picks which way along the road the vehicle faces, so it keeps its saved
 		// direction of travel.
-		float dot = Vector2.Dot(ileriYonu, sagYonu);
+		float dot = Vector2.Dot(ileriYonu, kamyonYonu);
 		
-		car.position = new Vector3(tarafYonu.x, 0f, tarafYonu.y);
+		car.position = new Vector3(yolNoktasi.x, 0f, yolNoktasi.y);
 		if (dot > 0f) {
 			car.LookAt(new Vector3(car.position.x + ileriYonu.x, car.position.y, car.position.z + ileriYonu.y));
 		}
