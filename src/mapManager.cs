@@ -915,9 +915,9 @@ public class mapManager : MonoBehaviour
 		int[,] yolNo = new int[6, 2];
 
 		int noktaSayisi = 0;
-		int tempr;
-		int s = oyunHaritasi.roadList[currentRoadID].pos.Length;
-		if (endPoint1 > kavsagaBagliParcaSayisi && endPoint1 < s - kavsagaBagliParcaSayisi - 1)
+		int bagliYolID;
+		int parcaSayisi = oyunHaritasi.roadList[currentRoadID].pos.Length;
+		if (endPoint1 > kavsagaBagliParcaSayisi && endPoint1 < parcaSayisi - kavsagaBagliParcaSayisi - 1)
 		{
 			yolNo[noktaSayisi, 0] = currentRoadID;
 			yolNo[noktaSayisi, 1] = endPoint1;
@@ -928,17 +928,17 @@ public class mapManager : MonoBehaviour
 			int eNo = oyunHaritasi.roadList[currentRoadID].endNode1;
 			for (int j = 0; j < oyunHaritasi.nodeList[eNo].connections.GetLength(0); j++)
 			{
-				tempr = oyunHaritasi.nodeList[eNo].connections[j, 1];
-				if (tempr != currentRoadID)
+				bagliYolID = oyunHaritasi.nodeList[eNo].connections[j, 1];
+				if (bagliYolID != currentRoadID)
 				{
-					yolNo[noktaSayisi, 0] = tempr;
-					if (oyunHaritasi.roadList[tempr].endNode1 == eNo) {
+					yolNo[noktaSayisi, 0] = bagliYolID;
+					if (oyunHaritasi.roadList[bagliYolID].endNode1 == eNo) {
 						// On roads leaving the junction, the spawn point is the last of the
 						// junction-attached pieces, the streamed end of that road.
 						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi;
 					}
 					else {
-						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 1;
+						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[bagliYolID].pos.Length - kavsagaBagliParcaSayisi - 1;
 					}
 					
 					noktaSayisi++;
@@ -950,24 +950,24 @@ public class mapManager : MonoBehaviour
 			int eNo = oyunHaritasi.roadList[currentRoadID].endNode2;
 			for (int j = 0; j < oyunHaritasi.nodeList[eNo].connections.GetLength(0); j++)
 			{
-				tempr = oyunHaritasi.nodeList[eNo].connections[j, 1];
-				if (tempr != currentRoadID)
+				bagliYolID = oyunHaritasi.nodeList[eNo].connections[j, 1];
+				if (bagliYolID != currentRoadID)
 				{
-					yolNo[noktaSayisi, 0] = tempr;
-					if (oyunHaritasi.roadList[tempr].endNode1 == eNo)
+					yolNo[noktaSayisi, 0] = bagliYolID;
+					if (oyunHaritasi.roadList[bagliYolID].endNode1 == eNo)
 					{
 						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi;
 					}
 					else
 					{
-						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 1;
+						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[bagliYolID].pos.Length - kavsagaBagliParcaSayisi - 1;
 					}
 					noktaSayisi++;
 				}
 			}
 		}
 
-		if (endPoint2 > kavsagaBagliParcaSayisi && endPoint2 < s - kavsagaBagliParcaSayisi - 1)
+		if (endPoint2 > kavsagaBagliParcaSayisi && endPoint2 < parcaSayisi - kavsagaBagliParcaSayisi - 1)
 		{
 			yolNo[noktaSayisi, 0] = currentRoadID;
 			yolNo[noktaSayisi, 1] = endPoint2;
@@ -978,17 +978,17 @@ public class mapManager : MonoBehaviour
 			int eNo = oyunHaritasi.roadList[currentRoadID].endNode1;
 			for (int j = 0; j < oyunHaritasi.nodeList[eNo].connections.GetLength(0); j++)
 			{
-				tempr = oyunHaritasi.nodeList[eNo].connections[j, 1];
-				if (tempr != currentRoadID)
+				bagliYolID = oyunHaritasi.nodeList[eNo].connections[j, 1];
+				if (bagliYolID != currentRoadID)
 				{
-					yolNo[noktaSayisi, 0] = tempr;
-					if (oyunHaritasi.roadList[tempr].endNode1 == eNo)
+					yolNo[noktaSayisi, 0] = bagliYolID;
+					if (oyunHaritasi.roadList[bagliYolID].endNode1 == eNo)
 					{
 						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi;
 					}
 					else
 					{
-						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 1;
+						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[bagliYolID].pos.Length - kavsagaBagliParcaSayisi - 1;
 					}
 
 					noktaSayisi++;
@@ -1000,17 +1000,17 @@ public class mapManager : MonoBehaviour
 			int eNo = oyunHaritasi.roadList[currentRoadID].endNode2;
 			for (int j = 0; j < oyunHaritasi.nodeList[eNo].connections.GetLength(0); j++)
 			{
-				tempr = oyunHaritasi.nodeList[eNo].connections[j, 1];
-				if (tempr != currentRoadID)
+				bagliYolID = oyunHaritasi.nodeList[eNo].connections[j, 1];
+				if (bagliYolID != currentRoadID)
 				{
-					yolNo[noktaSayisi, 0] = tempr;
-					if (oyunHaritasi.roadList[tempr].endNode1 == eNo)
+					yolNo[noktaSayisi, 0] = bagliYolID;
+					if (oyunHaritasi.roadList[bagliYolID].endNode1 == eNo)
 					{
 						yolNo[noktaSayisi, 1] = kavsagaBagliParcaSayisi;
 					}
 					else
 					{
-						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[tempr].pos.Length - kavsagaBagliParcaSayisi - 1;
+						yolNo[noktaSayisi, 1] = oyunHaritasi.roadList[bagliYolID].pos.Length - kavsagaBagliParcaSayisi - 1;
 					}
 					noktaSayisi++;
 				}
