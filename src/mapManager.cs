@@ -359,9 +359,9 @@ public class mapManager : MonoBehaviour
 
 	private Vector2 Bezier(float t, Vector2 a, Vector2 b, Vector2 c) {
 		// Quadratic Bezier built from nested lerps. At t = 0.5 the result is a/4 + b/2 + c/4.
-		Vector2 aA1 = Vector2.Lerp(a, b, t);
-		Vector2 aA2 = Vector2.Lerp(b, c, t);
-		return Vector2.Lerp(aA1, aA2, t);
+		Vector2 ab = Vector2.Lerp(a, b, t);
+		Vector2 bc = Vector2.Lerp(b, c, t);
+		return Vector2.Lerp(ab, bc, t);
 	}
 
 	// ****************************************************
@@ -411,9 +411,9 @@ public class mapManager : MonoBehaviour
 			// the traffic cars and their targets, the roads, the junctions and the camera anchor.
 			merkezlemeOffseti += m;
 			GameObject[] carList = GameObject.FindGameObjectsWithTag("Cars");
-			foreach (GameObject ctar in carList) {
-				ctar.transform.position += m;
-				carIntelligence carInt = ctar.GetComponent<carIntelligence>();
+			foreach (GameObject carObj in carList) {
+				carObj.transform.position += m;
+				carIntelligence carInt = carObj.GetComponent<carIntelligence>();
 				if (carInt != null) {
 					carInt.targetWaypoint += m;
                 }
@@ -1037,9 +1037,9 @@ public class mapManager : MonoBehaviour
 
 	// ****************************************************
 
-	private void kaydet(int n, int z){
+	private void kaydet(int n, int deger){
 		// Saved immediately so the position survives an abrupt exit.
-		PlayerPrefs.SetInt("Pos" + n, z);
+		PlayerPrefs.SetInt("Pos" + n, deger);
 		PlayerPrefs.Save();
 	}
 
