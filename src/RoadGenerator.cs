@@ -221,8 +221,8 @@ public class RoadGenerator : MonoBehaviour
          *    x. .x---x
          */
 
-        float solGenislik = yukseklik(yMer - new Vector2(dx, dz));
-        float sagGenislik = yukseklik(yMer + new Vector2(dx, dz));
+        float solYukseklik = yukseklik(yMer - new Vector2(dx, dz));
+        float sagYukseklik = yukseklik(yMer + new Vector2(dx, dz));
         float yHst;
         float yAlt;
 
@@ -238,14 +238,14 @@ public class RoadGenerator : MonoBehaviour
             float yolMerkezi = yukseklik(yMer);
             // The road sits 0.3 above the highest of the centre and both edges, so the terrain
             // never comes through it. The centre vertex is 0.2 lower.
-            yHst = Mathf.Max(yolMerkezi, Mathf.Max(solGenislik, sagGenislik)) + yolYukseltisi;
+            yHst = Mathf.Max(yolMerkezi, Mathf.Max(solYukseklik, sagYukseklik)) + yolYukseltisi;
             yAlt = yHst - 0.2f;
         }
 
         // Offsets are fractions of the half-width; the outermost points at ±1.28 use the terrain
         // height at ±1 so the verge slopes down into the ground.
         float[] w = new float[] { -1.28f, -1f, -0.144f, 0, 0.144f, 1f, 1.28f };
-        float[] yl = new float[] { solGenislik, yHst, yHst, yAlt, yHst, yHst, sagGenislik};
+        float[] yl = new float[] { solYukseklik, yHst, yHst, yAlt, yHst, yHst, sagYukseklik};
         for (int i = 0; i < w.Length; i++)
         {
             vert[n + i] = new Vector3(yMer.x + w[i] * dx, yl[i] , yMer.y + w[i] * dz);
