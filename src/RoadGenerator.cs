@@ -391,8 +391,7 @@ public class RoadGenerator : MonoBehaviour
         // Builds the mesh only from every 8th set; nothing shown calls this method.
         int degeriAtla = 8;
         int i = 1; //Bariyer mesh'inde s?ra say?s?. E? y?kseltilerek bariyerin 3. boyutu olu?turulabilir. Bariyer k?sm?n?n tekrar kullan?labilmesi i?in olu?turuldu.
-        int j1 = (maSay / (2 * degeriAtla));
-        int j = j1; //Bariyer mesh'inde s?ra say?s?.
+        int j = (maSay / (2 * degeriAtla)); //Bariyer mesh'inde s?ra say?s?.
         int k = (i + 1) * (j + 1);
         Vector3[] vertB = new Vector3[k];
 
@@ -737,7 +736,7 @@ public class RoadGenerator : MonoBehaviour
                 vertB[i + j] = vert[i + j];
                 // V alternates 0 and 1 between sets, so the texture repeats once per step instead
                 // of stretching.
-                uv[i + j] = new Vector2(a[j], (float)((i / adimNoktaSayisi) % 2));
+                uv[i + j] = new Vector2(a[j], (i / adimNoktaSayisi) % 2);
             }
         }
 
