@@ -684,27 +684,27 @@ public class RoadGenerator : MonoBehaviour
                 p++;
             }
         }
-        int vert = 0;
+        int vertNo = 0;
         int tris = 0;
-        int[] triss = new int[meshX * meshY * 6];
+        int[] triangles = new int[meshX * meshY * 6];
         for (int y = 0; y < meshY; y++)
         {
             for (int x = 0; x < meshX; x++)
             {
-                triss[tris] = vert;
-                triss[tris + 1] = vert + meshX + 1;
-                triss[tris + 2] = vert + 1;
-                triss[tris + 3] = vert + 1;
-                triss[tris + 4] = vert + meshX + 1;
-                triss[tris + 5] = vert + meshX + 2;
+                triangles[tris] = vertNo;
+                triangles[tris + 1] = vertNo + meshX + 1;
+                triangles[tris + 2] = vertNo + 1;
+                triangles[tris + 3] = vertNo + 1;
+                triangles[tris + 4] = vertNo + meshX + 1;
+                triangles[tris + 5] = vertNo + meshX + 2;
                 tris += 6;
-                vert++;
+                vertNo++;
             }
             // Skips the last vertex of each row, since a quad never starts there.
-            vert++;
+            vertNo++;
         }
         msh.vertices = vertB;
-        msh.triangles = triss;
+        msh.triangles = triangles;
         msh.uv = uv;
         msh.RecalculateNormals();
         obj.gameObject.AddComponent(typeof(MeshCollider));
