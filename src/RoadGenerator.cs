@@ -671,7 +671,7 @@ public class RoadGenerator : MonoBehaviour
          * Verilen noktalardan izgara seklinde bir mesh olusturur, collider ekler
          * ve objeyi guncel yol objesinin altina baglar
          */
-        Mesh msh = meshh(nm, rn);
+        Mesh msh = meshObjesiOlustur(nm, rn);
         int p = 0;
         Vector2[] uv = new Vector2[vertB.Length];
         for (int i = 0; i < meshY + 1; i++)
@@ -721,7 +721,7 @@ public class RoadGenerator : MonoBehaviour
         // road, with one more row of vertices.
         int meshY = maSay / adimNoktaSayisi; //X yönünde birim kare sayısı
 
-        Mesh msh = meshh("YolPar", renNo);
+        Mesh msh = meshObjesiOlustur("YolPar", renNo);
 
         int adim = (meshX + 1) * (meshY + 1);
         Vector2[] uv = new Vector2[adim];
@@ -767,7 +767,7 @@ public class RoadGenerator : MonoBehaviour
         obj.gameObject.layer = 8;//Road layer
     }
 
-    private Mesh meshh(string ad, int rn)
+    private Mesh meshObjesiOlustur(string ad, int rn)
     {
         /*
          * Atanan modeli yratan metod
