@@ -219,7 +219,7 @@ public static class MeshGenerator
         {
             for (int x = 0; x < width; x++)
             {
-                meshData.vertices[vertexIndex] = new Vector3(topLeftX + (float)x * gridSize, heightMap[x, y] * heightMultiplier, topLeftY - (float)y * gridSize);
+                meshData.vertices[vertexIndex] = new Vector3(topLeftX + x * gridSize, heightMap[x, y] * heightMultiplier, topLeftY - y * gridSize);
                 meshData.uvs[vertexIndex] = new Vector2(x / (float)width, y / (float)height);
 
                 if (x < width - 1 && y < height - 1)
@@ -280,7 +280,7 @@ public static class MeshGenerator
         {
             for (int x = xLength; x < xStepCount; x++)
             {
-                meshData.vertices[vertexIndex] = new Vector3(topLeftX + (float)x * gridSize, heightMap[x, y] * heightMultiplier, topLeftY + (float)y * gridSize);
+                meshData.vertices[vertexIndex] = new Vector3(topLeftX + x * gridSize, heightMap[x, y] * heightMultiplier, topLeftY + y * gridSize);
                 meshData.uvs[vertexIndex] = new Vector2((float)(x - xLength) / modWidth, (float)(y - yLength) / modHeight);
 
                 if (x < xStepCount - 1 && y < yStepCount - 1)
