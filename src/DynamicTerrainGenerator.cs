@@ -241,34 +241,34 @@ public static class MeshGenerator
         float topLeftY = (fullHeight - 1) / -2f * gridSize;
         // The window spans start ± size / 2 inclusive and is clamped to the map. A size of 32
         // gives 33 vertices, so tiles 32 samples apart share an edge row.
-        int yLength = Mathf.Max(0, yStart - (height / 2));
-        int yStepCount = Mathf.Min(fullHeight, yStart + (height / 2) + 1);
-        int xLength = Mathf.Max(0, xStart - (width / 2));
-        int xStepCount = Mathf.Min(fullWidth, xStart + (width / 2) + 1);
+        int yFirst = Mathf.Max(0, yStart - (height / 2));
+        int yEnd = Mathf.Min(fullHeight, yStart + (height / 2) + 1);
+        int xFirst = Mathf.Max(0, xStart - (width / 2));
+        int xEnd = Mathf.Min(fullWidth, xStart + (width / 2) + 1);
 
-        int modWidth = xStepCount - xLength;
+        int modWidth = xEnd - xFirst;
         if (modWidth == 0)
         {
-            if (xStepCount == 0)
+            if (xEnd == 0)
             {
-                xStepCount = 1;
+                xEnd = 1;
             }
             else
             {
-                xLength -= 1;
+                xFirst -= 1;
             }
         }
 
-        int modHeight = yStepCount - yLength;
+        int modHeight = yEnd - yFirst;
         if (modHeight == 0)
         {
-            if (yStepCount == 0)
+            if (yEnd == 0)
             {
-                yStepCount = 1;
+                yEnd = 1;
             }
             else
             {
-                yLength -= 1;
+                yFirst -= 1;
             }
         }
 
@@ -276,14 +276,14 @@ public static class MeshGenerator
         MeshData meshData = new MeshData(modWidth, modHeight);
         int vertexIndex = 0;
 
-        for (int y = yLength; y < yStepCount; y++)
+        for (int y = yFirst; y < yEnd; y++)
         {
-            for (int x = xLength; x < xStepCount; x++)
+            for (int x = xFirst; x < xEnd; x++)
             {
                 meshData.vertices[vertexIndex] = new Vector3(topLeftX + x * gridSize, heightMap[x, y] * heightMultiplier, topLeftY + y * gridSize);
-                meshData.uvs[vertexIndex] = new Vector2((float)(x - xLength) / modWidth, (float)(y - yLength) / modHeight);
+                meshData.uvs[vertexIndex] = new Vector2((float)(x - xFirst) / modWidth, (float)(y - yFirst) / modHeight);
 
-                if (x < xStepCount - 1 && y < yStepCount - 1)
+                if (x < xEnd - 1 && y < yEnd - 1)
                 {
                     // Vertices are stored row by row, so vw is the stride to the next row.
                     meshData.AddTriangle(vertexIndex, vertexIndex + vw, vertexIndex + vw + 1);
