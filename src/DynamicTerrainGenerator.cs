@@ -118,9 +118,8 @@ public class DynamicTerrainGenerator : MonoBehaviour
                 // the first.
                 index = tileSize * tileSize - parcaSayaci - 1;
             }
-            // The literal 3 matches tileSize only while the grid stays 3 × 3.
-            int i = index / 3;
-            int j = index % 3;
+            int i = index / tileSize;
+            int j = index % tileSize;
             int initialXTile = (i - tileSize / 2) * subMeshSize;
             int initialYTile = (j - tileSize / 2) * subMeshSize;
             mf[index].sharedMesh = MeshGenerator.GenerateTerrainMeshPart(hMap, heightCoeff, currentXTile + initialXTile, subMeshSize,
