@@ -129,8 +129,8 @@ public partial class MenuYonet : MonoBehaviour
 			memorYerNo = -1;
 			brFiyat = 6.4f;
 			qq.ekrNo = 10;
-			// -1 is SleepTimeout.NeverSleep, so the screen stays on while driving.
-			Screen.sleepTimeout = -1;
+			// The screen stays on while driving.
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			
 			// Stations, saved data and navigation are loaded before any menu is built, because the
 			// builders read values such as yukNo.
@@ -197,9 +197,9 @@ public partial class MenuYonet : MonoBehaviour
 		// as visit grows.
 		resimEkle(canvas, 1280f, 800f, 108+visit%3);
 		objPos(0, 0);
-		int a = 80;
+		int boy = 80;
 		Transform buttons = obj;
-		buttonEkle(buttons, a, a, 37, 13, string.Empty);
+		buttonEkle(buttons, boy, boy, 37, 13, string.Empty);
 		objPos(500, -100);
 		// This button is built on every launch but stays hidden until visit is at least 1.
 		if (visit < 1){obj.gameObject.SetActive(false);}
@@ -209,7 +209,7 @@ public partial class MenuYonet : MonoBehaviour
 		dilTanimla();
 		// The button image is 71+dill, so each language value needs its own image index. str comes
 		// from dilTanimla just above and becomes the button's label.
-		buttonEkle(buttons, a, a, 71+dill, 9, str);
+		buttonEkle(buttons, boy, boy, 71+dill, 9, str);
 		objPos(500, -210); obj.name = "DilSecButonu";
 		objTextSet(-160, 0, Color.white, 34, string.Empty);
 		obj.GetComponentInChildren<Text>().rectTransform.sizeDelta = new Vector2(200f, 40f);
@@ -227,8 +227,8 @@ public partial class MenuYonet : MonoBehaviour
 		
 		//***********************************************
 		
-		a = 120;
-		buttonEkle(buttons, a, a, 12, 10, "  ");
+		boy = 120;
+		buttonEkle(buttons, boy, boy, 12, 10, "  ");
 		objPos(0, -310); obj.name = "BaslaButonu";
 		objTextSet(430, 0, Color.white, 48, string.Empty);
 		obj.GetComponentInChildren<Text>().rectTransform.sizeDelta = new Vector2(600f, 70f);
@@ -567,37 +567,37 @@ public partial class MenuYonet : MonoBehaviour
 		farBut = obj;
 		// x advances from button to button: -217, -134, -65, 0, 65, 133, then the cruise button at
 		// 215.
-		Vector3 v3 = new Vector3(-217, 0 , 0);
-		objPos(v3.x, v3.y);
+		Vector3 butPos = new Vector3(-217, 0 , 0);
+		objPos(butPos.x, butPos.y);
 		
 		buttonEkle(buttons, boy, boy, 84, 44, string.Empty);
-		v3 = new Vector3(v3.x + 83, 0, 0);
-		objPos(v3.x, v3.y);obj.name = "icAydinlatma";
+		butPos = new Vector3(butPos.x + 83, 0, 0);
+		objPos(butPos.x, butPos.y);obj.name = "icAydinlatma";
 		
 		//*************************************************************
-		v3 = new Vector3(v3.x + 69, 0, 0);
+		butPos = new Vector3(butPos.x + 69, 0, 0);
 		boy = 60;
 		// The turn-signal buttons are 10 units smaller than the others.
 		buttonEkle(buttons, boy-10, boy-10, 21, 41, string.Empty);
 		solSinBut = obj;
-		objPos(v3.x, v3.y);
+		objPos(butPos.x, butPos.y);
 		
 		buttonEkle(buttons, boy, boy, 23, 42, string.Empty);
-		v3 = new Vector3(v3.x + 65, 0, 0);
-		objPos(v3.x, v3.y);
+		butPos = new Vector3(butPos.x + 65, 0, 0);
+		objPos(butPos.x, butPos.y);
 		dortluBut = obj;
 		
 		buttonEkle(buttons, boy-10, boy-10, 21, 43, string.Empty);
-		v3 = new Vector3(v3.x + 65, 0 , 0);
-		objPos(v3.x, v3.y);
+		butPos = new Vector3(butPos.x + 65, 0 , 0);
+		objPos(butPos.x, butPos.y);
 		sagSinBut = obj;
 		// The right signal reuses the left signal image, turned 180 degrees.
 		sagSinBut.transform.localEulerAngles = Vector3.forward * 180f;
 		//*************************************************************
 		
 		buttonEkle(buttons, boy, boy, 64, 0, "hız");
-		v3 = new Vector3(v3.x + 68, 0 , 0);
-		objPos(v3.x, v3.y);
+		butPos = new Vector3(butPos.x + 68, 0 , 0);
+		objPos(butPos.x, butPos.y);
 		objTextSet(-6, 11, Color.white, 27, string.Empty);
 		hizTx = obj.GetComponentInChildren<Text>();
 		hizTx.alignment = TextAnchor.MiddleRight;
@@ -606,7 +606,7 @@ public partial class MenuYonet : MonoBehaviour
 		boy = 55;
 		buttonEkle(buttons, boy, boy, 65, 25, string.Empty);
 		obj.name = "HizSabitleBut";
-		objPos(v3.x+82, 5);
+		objPos(butPos.x+82, 5);
 	}
 	
 	//*************** GALERİ MENÜSÜ BAŞLANGIÇ **************************
@@ -622,20 +622,20 @@ public partial class MenuYonet : MonoBehaviour
 		
 		buttonEkle(mnGaleri, boy-10, boy-10, 18, 45, string.Empty);
 		// Gallery buttons fall at x -530, -160, 160 and 530.
-		Vector3 v3 = new Vector3(-530 , 0 , 0);
-		objPos(v3.x, v3.y);
+		Vector3 butPos = new Vector3(-530 , 0 , 0);
+		objPos(butPos.x, butPos.y);
 		
 		buttonEkle(mnGaleri, boy, boy, 29, 110, string.Empty);
-		v3 = new Vector3(v3.x + 370, 0, 0);
-		objPos(v3.x, v3.y);
+		butPos = new Vector3(butPos.x + 370, 0, 0);
+		objPos(butPos.x, butPos.y);
 		
 		buttonEkle(mnGaleri, boy, boy, 15, 46, string.Empty);
-		v3 = new Vector3(v3.x + 320, 0 , 0);
-		objPos(v3.x, v3.y);
+		butPos = new Vector3(butPos.x + 320, 0 , 0);
+		objPos(butPos.x, butPos.y);
 		
 		buttonEkle(mnGaleri, boy-10, boy-10, 18, 47, string.Empty);
-		v3 = new Vector3(v3.x + 370, 0 , 0);
-		objPos(v3.x, v3.y);
+		butPos = new Vector3(butPos.x + 370, 0 , 0);
+		objPos(butPos.x, butPos.y);
 		obj.transform.localEulerAngles = Vector3.forward * 180f;
 		
 		//*************************************************************
@@ -726,8 +726,7 @@ public partial class MenuYonet : MonoBehaviour
 		{
 			nnn = 40 + i; if (i == 13){nnn = 83;}
 			buttonEkle(customTabsMenu, (int)(boy*1.27f), boy, nnn, 71+i, string.Empty);
-			Vector3 v3 = new Vector3(-536+i*84, 0, 0);
-			objPos(v3.x, v3.y);
+			objPos(-536+i*84, 0);
 			// tip 1 marks these buttons as custom tabs for ClickEkle.
 			obj.GetComponent<ClickEkle>().tip = 1;
 		}
