@@ -513,7 +513,7 @@ public partial class MenuYonet : MonoBehaviour{
 	void mesajPenSetG(int w, int h){
 		msjNo = 13;
 		sycMs = 0;
-		bb = 0.1f;
+		msjOlcek = 0.1f;
 		trnasPos(mnMesaj, 0, 600);
 		mnMesaj.GetComponent<RawImage>().texture = res[4];
 		mnMesaj.GetComponent<RawImage>().rectTransform.sizeDelta = new Vector2(w, h); 
@@ -864,7 +864,7 @@ public partial class MenuYonet : MonoBehaviour{
 			msjAnimas1();
 		}
 		// A panel that has shrunk below 0.02 scale is closed.
-		if(bb < 0.02){
+		if(msjOlcek < 0.02){
 			msjKapat();
 		}
 	}
@@ -906,16 +906,16 @@ public partial class MenuYonet : MonoBehaviour{
 		}
 
 		// A minimum scale of 0.03 keeps this panel from closing by itself.
-		if(bb < 0.03){
-			bb = 0.03f;
+		if(msjOlcek < 0.03){
+			msjOlcek = 0.03f;
 		}
-		mnMesaj.localPosition = Vector3.Lerp(mnMesaj.localPosition, Vector3.up * dikeyiBul(440f - (bb*110f)), 0.07f);
+		mnMesaj.localPosition = Vector3.Lerp(mnMesaj.localPosition, Vector3.up * dikeyiBul(440f - (msjOlcek*110f)), 0.07f);
 	}
 
 	void bSet(float b1){
 		// Scale is clamped to 0..1, so growth stops at full size.
-		bb = Mathf.Clamp01(bb * b1);
-		mnMesaj.localScale = Vector3.one * bb;
+		msjOlcek = Mathf.Clamp01(msjOlcek * b1);
+		mnMesaj.localScale = Vector3.one * msjOlcek;
 	}
 
 	void msjKapat(){

@@ -367,9 +367,9 @@ public partial class MenuYonet:MonoBehaviour
         onayBut.GetComponent<RawImage>().texture = ico[31];
         // Resets the message timer and starts the panel at scale 0.1.
         msjNo = mn; sycMs = 0;
-        bb = 0.1f; v3 = new Vector3(x, y, 0);
+        msjOlcek = 0.1f; v3 = new Vector3(x, y, 0);
         mnMesaj.localPosition = v3;
-        mnMesaj.localScale = Vector3.one * bb;
+        mnMesaj.localScale = Vector3.one * msjOlcek;
         mnMesaj.GetComponent<RawImage>().texture = res[r];
         mnMesaj.GetComponent<RawImage>().rectTransform.sizeDelta = new Vector2(w, h);
     }

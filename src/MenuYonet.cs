@@ -33,7 +33,7 @@ public partial class MenuYonet : MonoBehaviour
 	string yukAdi, yuklemeYeri, teslimYerim;
 	int yukMesKm, yukTon, arFiyati, yakDeposu, navlun, alternatif, trafikYog, geceGunduz;
 	int level, sycMs, msjNo, sinyal, aynMod, dirTipi, yukMnKon, ilkYuk, aynaModu, farModu, gorusMsf, istGoster;
-	float bb, damp, downY;
+	float msjOlcek, damp, downY;
 
 	float ekrKatSay;
 	int yan, rtdCur;
