@@ -27,15 +27,14 @@ public partial class MenuYonet : MonoBehaviour
       for ( int i = 0; i < 6; i++ )
       {
                                 y = 280 - i * 116; 
-        buttonEkle( ayarlar, x, x, 66, (int)( 60 + i ), string.Empty ); objPos( 0, y ); obj.name = "AyarSegmeBut" + i;
-        ff = y;  textEkle( ayarlar, 390, (int)ff, 550, 50, 32 ); obj.name = "SecenekText" + i;
+        buttonEkle( ayarlar, x, x, 66, 60 + i, string.Empty ); objPos( 0, y ); obj.name = "AyarSegmeBut" + i;
+        textEkle( ayarlar, 390, y, 550, 50, 32 ); obj.name = "SecenekText" + i;
         obj.GetComponent<Text>().color = new Color( 0.9f, 0.9f, 0.9f );
         obj.GetComponent<Text>().alignment = TextAnchor.MiddleLeft;
         if ( i == 0 ) obj.GetComponent<Text>().text = sozcukler( 21 );
       }
 
-      ff = 280;
-      sliderEkle( ayarlar, 820, (int)dikeyiBul( ff ), 480, 20 ); sesKont = obj; sesKont.GetComponent<Slider>().onValueChanged.AddListener( sesAyari );
+      sliderEkle( ayarlar, 820, (int)dikeyiBul( 280 ), 480, 20 ); sesKont = obj; sesKont.GetComponent<Slider>().onValueChanged.AddListener( sesAyari );
       ff = oku( 78 );
       // A stored value below 1 is treated as unset and becomes full volume; stored values are
       // percentages, turned into 0–1 for the slider.
@@ -44,8 +43,7 @@ public partial class MenuYonet : MonoBehaviour
       // value raises no change event.
       sesKont.GetComponent<Slider>().value = ff; sesAyari( ff );
 
-      ff = 164;
-      sliderEkle( ayarlar, 820, (int)dikeyiBul( ff ), 480, 20 ); dirKont = obj; dirKont.GetComponent<Slider>().onValueChanged.AddListener( dirHassasiyeti );
+      sliderEkle( ayarlar, 820, (int)dikeyiBul( 164 ), 480, 20 ); dirKont = obj; dirKont.GetComponent<Slider>().onValueChanged.AddListener( dirHassasiyeti );
       ff = oku( 79 );
       // Same rule as volume: unset or zero sensitivity defaults to 100%, then scales to 0–1.
       if ( ff < 1f ) ff = 100f; ff /= 100f;
@@ -245,11 +243,11 @@ public partial class MenuYonet : MonoBehaviour
     qq.yakit = oku( 62 ); 
     // On the first visit with an empty tank, the truck starts with a quarter of its tank capacity.
     if( visit == 1 && qq.yakit < 1 ) { qq.yakit = yakDeposu * 0.25f; kaydet( 62, (int)qq.yakit ); }
-    int aa = Cekici.GetComponentInChildren<KamyonNitelikleri>().aracFiyati;
+    int listeFiyati = Cekici.GetComponentInChildren<KamyonNitelikleri>().aracFiyati;
     // Truck value drops with total distance driven, clamped between 30% and 92% of the list price.
     // Example: price 100000 and topMt 50,000,000 gives 100000 − 25000 = 75000; at 0 distance the
     // clamp still caps it at 92000.
-    mevArcDegeri = (int)Mathf.Clamp( aa - ( aa * 0.5f * topMt / 100000000f ), aa * 0.3f, aa * 0.92f );
+    mevArcDegeri = (int)Mathf.Clamp( listeFiyati - ( listeFiyati * 0.5f * topMt / 100000000f ), listeFiyati * 0.3f, listeFiyati * 0.92f );
   }
   private void aynalariOlustur()
   {
