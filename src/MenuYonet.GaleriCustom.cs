@@ -320,9 +320,9 @@ public partial class MenuYonet : MonoBehaviour{
 		yaylan = 0;
 		kameraCekiciye();
 		carSetParent(kto);
-		Transform carTransform = Cekici.GetComponentInChildren<CustomPartsController>().transform;
-		Transform parTr = carTransform.parent ;
-		Destroy(carTransform.gameObject);
+		Transform eskiParcaTr = Cekici.GetComponentInChildren<CustomPartsController>().transform;
+		Transform parTr = eskiParcaTr.parent ;
+		Destroy(eskiParcaTr.gameObject);
 		cusCont.transform.SetParent(parTr);
 		cusCont.transform.localPosition = Vector3.zero;
 		cusCont.transform.localEulerAngles = Vector3.zero;
@@ -466,7 +466,7 @@ public partial class MenuYonet : MonoBehaviour{
 				g.localPosition = Vector3.up*0.35f;
 				g.localEulerAngles = Vector3.zero;
 
-				obj = (Transform) Instantiate(golge, g);
+				obj = Instantiate(golge, g);
 				obj.SetParent(sh);
 				obj.localPosition += Vector3.up * -0.62f + Vector3.right*0.2f;
 				obj.localScale = new Vector3(2.7f, 5.2f, 1);
@@ -541,8 +541,7 @@ public partial class MenuYonet : MonoBehaviour{
 	}
 
 	void cekiciyiSatinalM2(){
-		string acikla = string.Empty;
-		acikla = sf(kazanc + mevArcDegeri  - arFiyati);
+		string acikla = sf(kazanc + mevArcDegeri  - arFiyati);
 		mesajButonlariSet(190, -100, true);
 		metinA.text = basliklar(9);
 		metinB.text = birlesikMetin(4);
