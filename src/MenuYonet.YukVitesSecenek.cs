@@ -488,11 +488,11 @@ public partial class MenuYonet: MonoBehaviour
 		mesajYeniBirYukAldiniz();
 	}
 	
-	void yukDatasi(Transform dorseObj, int b)	//b: teslim yeri buluması için
+	void yukDatasi(Transform dorseObj, int teslimNo)	//teslimNo: teslim yeri buluması için
 	{
 		yukler(dorseObj);
 		yuklemeYeriPos();
-		yukTeslimYeriPos(b);	//Kilometre ve Navlun
+		yukTeslimYeriPos(teslimNo);	//Kilometre ve Navlun
 		yukMesKm= (int)mesafeKmHesapla(yerPos);
 		navlunHesapla();
 	}
