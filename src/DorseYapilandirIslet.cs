@@ -35,7 +35,7 @@ public class DorseYapilandirIslet : MonoBehaviour
 
   [HideInInspector]
   public int dorseDr, hareket;
-  float d1;
+  float carpmaHizi;
   string aAdi;
   qq qq;
   DorseNitelikleri dNit;
@@ -105,7 +105,7 @@ public class DorseYapilandirIslet : MonoBehaviour
       MesTrs[i].SetParent(transform);
       MesTrs[i].localEulerAngles = Vector3.zero;
 
-      Mesh[i] = Instantiate(arcTekeri, Vector3.zero, Quaternion.identity) as Transform;
+      Mesh[i] = Instantiate(arcTekeri, Vector3.zero, Quaternion.identity);
       // Odd indices are right-side wheels, so their mesh children are turned 180 degrees to face
       // outward.
       if (i % 2 > 0)
@@ -163,11 +163,11 @@ public class DorseYapilandirIslet : MonoBehaviour
 
   void suspansiyonSet()
   {
-    float tmpfor = 120000;
+    float yayKuvveti = 120000;
     JointSpring jps;
     jps = new JointSpring();
-    jps.spring = tmpfor;
-    jps.damper = tmpfor;
+    jps.spring = yayKuvveti;
+    jps.damper = yayKuvveti;
     // The spring rests at half of the travel, for example 0.1 when YayBoyu is 0.2.
     jps.targetPosition = YayBoyu * 0.5f;
 
@@ -203,25 +203,25 @@ public class DorseYapilandirIslet : MonoBehaviour
     // Collisions count only after dorseDr is set above zero.
     if (dorseDr > 0)
     {
-      d1 = col.relativeVelocity.magnitude;
+      carpmaHizi = col.relativeVelocity.magnitude;
       if (col.transform.tag == "Cars")
       {
         // Each hit with a vehicle adds 4 times the impact speed to damage; speed 5 adds 20.
-        qq.hasar += (int)(4 * d1);
+        qq.hasar += (int)(4 * carpmaHizi);
         if (col.transform.name != aAdi)
         {
             // The larger +300 impact signal is raised only once per other vehicle name, so
             // repeated contact does not retrigger it.
-            qq.carpmaOldu = d1 + 300;
+            qq.carpmaOldu = carpmaHizi + 300;
             aAdi = col.transform.name;
         }
       }
       else
       {
         // Hits on objects named "Yol..." and soft hits at speed 2 or below raise no signal.
-        if (d1 > 2 && !col.transform.name.StartsWith("Yol", System.StringComparison.Ordinal))
+        if (carpmaHizi > 2 && !col.transform.name.StartsWith("Yol", System.StringComparison.Ordinal))
         {
-            qq.carpmaOldu = d1 + 200;
+            qq.carpmaOldu = carpmaHizi + 200;
         }
       }
       qq.carpPos = col.contacts[0].point;
@@ -310,7 +310,7 @@ public class DorseYapilandirIslet : MonoBehaviour
   {
     if (dorseDr < 1 && mutHz < 0.2f) return;
 
-    float yaySayisi = 0;
+    float dikeyKonum = 0;
 
     RaycastHit hit = new RaycastHit();
     for (int i = 0; i < TekerSayisi; i++)
@@ -319,15 +319,15 @@ public class DorseYapilandirIslet : MonoBehaviour
       // extension and spins down.
       if (Physics.Raycast(WelPiv[i].position, -tUp, out hit, 2.0f * YayBoyu + radius))
       {//Süspansiyon Etkin
-        yaySayisi = -hit.distance + radius;
+        dikeyKonum = -hit.distance + radius;
         tekHz[i] = Mathf.Lerp(tekHz[i], rbHizi, 0.3f);
       }
       else
       {//Süspansiyon Devre Dışı
-        yaySayisi = -2.0f * YayBoyu;
+        dikeyKonum = -2.0f * YayBoyu;
         tekHz[i] = Mathf.Lerp(tekHz[i], 0, 0.1f);
       }
-      MesTrs[i].localPosition = WelPiv[i].localPosition + Vector3.up * yaySayisi;
+      MesTrs[i].localPosition = WelPiv[i].localPosition + Vector3.up * dikeyKonum;
 
       // The spin rate scales with 1/radius, so smaller wheels turn faster at the same speed.
       Mesh[i].Rotate(tekHz[i] * (1.15f / radius), 0, 0);
