@@ -1347,7 +1347,7 @@ public class AraciYapilandirIslet : MonoBehaviour {
         // egmR moves at most 0.06 rad and egim at most 0.4 degrees per step, so one bad hit cannot
         // flip the grade.
         egmR = Mathf.MoveTowards(egmR, d1, 0.06f);
-        egim = Mathf.MoveTowards(egim, d1 * 57.29578f, 0.4f);//Eğim bilgisi derece cinsinde alındı
+        egim = Mathf.MoveTowards(egim, d1 * Mathf.Rad2Deg, 0.4f);//Eğim bilgisi derece cinsinde alındı
     }
 
     void Cekis(int i) {
@@ -1361,13 +1361,13 @@ public class AraciYapilandirIslet : MonoBehaviour {
             steerR = 40 * drksyn;
             // Ackermann steering: the inner wheel gets 40 × input degrees and the outer wheel a
             // smaller angle from cot(outer) = cot(inner) + track/wheelbase ratio (oran).
-            steerL = 57.29578f * Mathf.Atan(1f / (Mathf.Tan((90 - steerR) * 0.01745329f) + oran));
+            steerL = Mathf.Rad2Deg * Mathf.Atan(1f / (Mathf.Tan((90 - steerR) * Mathf.Deg2Rad) + oran));
         } else if (drksyn < 0) {
             if(duzGit < 2) {
                 duzGit = 0;
             }
             steerL = 40 * drksyn;
-            steerR = -57.29578f * Mathf.Atan(1f / (Mathf.Tan((90 + steerL) * 0.01745329f) + oran));
+            steerR = -Mathf.Rad2Deg * Mathf.Atan(1f / (Mathf.Tan((90 + steerL) * Mathf.Deg2Rad) + oran));
         } else {
             steerR *= 0.8f;
             steerL *= 0.8f;
