@@ -88,7 +88,7 @@ public class AraciYapilandirIslet : MonoBehaviour {
     float ayt;
     float mutHz;
     float ivm;
-    float tmpHz;
+    float oncekiHz;
     float araHz;
     public float yavaslama;
     float uyum;
@@ -355,13 +355,13 @@ public class AraciYapilandirIslet : MonoBehaviour {
     }
 
     void AksSet(int t, float aksZ) {
-        Vector3 vec = new Vector3(-kNit.genislik, 0, aksZ);
-        WelPiv[t].localPosition = vec;
+        Vector3 konum = new Vector3(-kNit.genislik, 0, aksZ);
+        WelPiv[t].localPosition = konum;
         // Meshes rest 0.15 m below their pivots until the first ray pass places them.
-        MesTrs[t].localPosition = vec - Vector3.up * 0.15f;
-        vec = new Vector3(kNit.genislik, 0, aksZ);
-        WelPiv[t + 1].localPosition = vec;
-        MesTrs[t + 1].localPosition = vec - Vector3.up * 0.15f;
+        MesTrs[t].localPosition = konum - Vector3.up * 0.15f;
+        konum = new Vector3(kNit.genislik, 0, aksZ);
+        WelPiv[t + 1].localPosition = konum;
+        MesTrs[t + 1].localPosition = konum - Vector3.up * 0.15f;
     }
 
     void SurtunmeOnyuklemesi() {
@@ -531,8 +531,8 @@ public class AraciYapilandirIslet : MonoBehaviour {
         // Shown speed in km/h is smoothed by 10% per step; ivm is its change converted back to
         // m/s² at 50 steps per second.
         mutHz = Mathf.LerpUnclamped(mutHz, Mathf.Abs(rbHizi) * 3.6f, 0.1f);
-        ivm = (mutHz - tmpHz) * 50 / 3.6f;
-        tmpHz = mutHz;//araç ivmesinin bulunması
+        ivm = (mutHz - oncekiHz) * 50 / 3.6f;
+        oncekiHz = mutHz;//araç ivmesinin bulunması
         if (cekiciNo == qq.arac) {
             qq.hiz = Mathf.Lerp(qq.hiz, rbHizi * 3.6f, 0.5f);
             isrt = Mathf.Sign(qq.hiz);
