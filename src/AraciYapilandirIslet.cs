@@ -239,8 +239,7 @@ public class AraciYapilandirIslet : MonoBehaviour {
     /// Gauge pivots hold the needle as their first child, and the needle is what gets rotated.
     /// </summary>
     Transform trans2(string nm) {
-        Transform cnt = transform.GetChild(0).Find(nm);
-        return cnt.GetChild(0);
+        return transform.GetChild(0).Find(nm).GetChild(0);
     }
 
     void AracNitelikleriSet() {
@@ -1340,10 +1339,9 @@ public class AraciYapilandirIslet : MonoBehaviour {
         if (v2 == Vector3.zero) {
             return;
         }
-        float f = v0.y - v2.y;
         // Slope angle is the asin of the height difference over the contact distance, e.g. 0.5 m
         // over 5 m gives about 0.1 rad.
-        d1 = Mathf.Asin(f / Vector3.Distance(v0, v2));
+        d1 = Mathf.Asin((v0.y - v2.y) / Vector3.Distance(v0, v2));
         // egmR moves at most 0.06 rad and egim at most 0.4 degrees per step, so one bad hit cannot
         // flip the grade.
         egmR = Mathf.MoveTowards(egmR, d1, 0.06f);
@@ -1811,8 +1809,7 @@ public class AraciYapilandirIslet : MonoBehaviour {
 
     AudioClip MakeSubclip(AudioClip clip, float start, float stop) {
         int frequency = clip.frequency;
-        float secNmb = stop - start;
-        int bitis = (int)(frequency * secNmb);
+        int bitis = (int)(frequency * (stop - start));
         AudioClip newclip = AudioClip.Create("SesParcası", bitis, 1, frequency, false);
         float[] data = new float[bitis];
         clip.GetData(data, (int)(frequency * start));
