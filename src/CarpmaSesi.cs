@@ -195,12 +195,12 @@ public class CarpmaSesi : MonoBehaviour
     {
         sure = tim;
         int hz = 44100;
-        int tmpNumSampl = (int)(hz * tim);
-        float[] dizi = new float[tmpNumSampl];
-        carpmaSesleri.GetData(dizi, (int)(hz * st));
+        int ornekSayisi = (int)(hz * tim);
+        float[] ornekler = new float[ornekSayisi];
+        carpmaSesleri.GetData(ornekler, (int)(hz * st));
 
         Destroy(carpmaSesi.clip);
-        carpmaSesi.clip = AudioClip.Create("crpSes", tmpNumSampl, 1, hz, false);
-        carpmaSesi.clip.SetData(dizi, 0);
+        carpmaSesi.clip = AudioClip.Create("crpSes", ornekSayisi, 1, hz, false);
+        carpmaSesi.clip.SetData(ornekler, 0);
     }
 }
