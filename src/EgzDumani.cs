@@ -42,8 +42,7 @@ public class EgzDumani : MonoBehaviour {
         if (ar > 3) { return; }
         // Trucks 1 and 2 use only emitters with dNo of zero or more; truck 3 uses all of them.
         if (ar < 3 && dNo < 0) { tek = true; return; }
-        Transform aRacim = GameObject.Find("Cekici" + ar).transform;
-        transform.parent = aRacim;
+        transform.parent = GameObject.Find("Cekici" + ar).transform;
         // dNo sets a sideways offset of 1.3 per unit and a turn of 6 degrees per unit, e.g. dNo -1
         // gives x -1.3 and 186 degrees.
         transform.localEulerAngles = new Vector3(0f, 180 - (dNo * 6), 0f);
