@@ -1,4 +1,4 @@
-// Start screen, map screen and saved progress (issue 6): each job through the host's scenes.
+// Start screen, map screen and saved progress, each through the host's scenes.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Lights, signals, mirrors and camera views (issue 8): each job through the host's scenes.
+// Lights, signals, mirrors and camera views, each through the host's scenes.
 using System;
 using System.Linq;
 using UnityEngine;

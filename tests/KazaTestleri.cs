@@ -9,7 +9,7 @@ public class KazaTestleri
     static int MsjNo { get { return Alan<int>(Menu, "msjNo"); } }
     static AudioSource Ses(string ad) { return Alan<AudioSource>(GameObject.Find("CarpmaObjesi").GetComponent<CarpmaSesi>(), ad); }
 
-    // Job 16: the truck and its trailer hit cars while driving: damage to the load, crash sound and
+    // The truck and its trailer hit cars while driving: damage to the load, crash sound and
     // horn; the fourth hard hit breaks the truck down, it shakes to a stop, the repair message asks
     // a fee or a video, and the video repairs it.
     [Fact]
@@ -76,7 +76,7 @@ public class KazaTestleri
         }
     }
 
-    // Job 17: the red-light fine of 498 with a video ready: confirm, watch, and nothing is taken.
+    // The red-light fine of 498 with a video ready: confirm, watch, and nothing is taken.
     [Fact]
     public void KirmiziIsikCezasiVideoIleGeriAlinir()
     {

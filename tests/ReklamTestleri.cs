@@ -25,7 +25,7 @@ public class ReklamTestleri
         return yazi.ToString().Split('\n').Count(s => s.Contains("interstitial shown"));
     }
 
-    // Job 14: from the map to the garage, the video button, watched to the end: 2000 more money.
+    // From the map to the garage, the video button, watched to the end: 2000 more money.
     [Fact]
     public void HaritadanVideoIzleyen2000Kazanir()
     {
@@ -99,7 +99,7 @@ public class ReklamTestleri
         Assert.Equal(10000 - bedel, Para);
     }
 
-    // Job 15: the user id is drawn once, kept in the save and given to analytics; the money,
+    // The user id is drawn once, kept in the save and given to analytics; the money,
     // gallery visit, new truck and the video's reason are sent.
     [Fact]
     public void KullaniciKimligiVeOlaylar()

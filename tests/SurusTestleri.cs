@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Oturum;
 
-// Jobs 4-6: engine, handbrake, driving, gears, cruise, retarder, horn, smoke and steering, played
+// Engine, handbrake, driving, gears, cruise, retarder, horn, smoke and steering, played
 // through the host's driving scene with the player's commands.
 public class SurusTestleri
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Oturum;
 
-// Job 9: cargo stations, loads, coupling, navigation, delivery and cancelling, on road 18 next to
+// Cargo stations, loads, coupling, navigation, delivery and cancelling, on road 18 next to
 // Ankara's cargo station (station 5, on piece 28, 49 units left of the lane).
 public class YukTestleri
 {
