@@ -6,10 +6,10 @@ using UnityEngine;
 public class CamSusuSallan : MonoBehaviour
 {
     float aci;
-    float tmpHz;
+    float oncekiHz;
     float salHz;
 
-    float ff;
+    float hizFarki;
 
     qq qq;
     Vector3 initRot;
@@ -29,13 +29,13 @@ public class CamSusuSallan : MonoBehaviour
         salHz *= 0.99f;
         aci += salHz;
 
-        ff = Mathf.Clamp(2f * qq.hiz - tmpHz, -2f, 2f);
+        hizFarki = Mathf.Clamp(2f * qq.hiz - oncekiHz, -2f, 2f);
 
         // The swing is limited to between -10 and 88 degrees.
-        aci = Mathf.Clamp(aci + ff, -10, 88);
+        aci = Mathf.Clamp(aci + hizFarki, -10, 88);
 
 
-        tmpHz = 2f * qq.hiz;
+        oncekiHz = 2f * qq.hiz;
 
         // The rotation is reset first so it does not build up from frame to frame.
         transform.localEulerAngles = initRot;
