@@ -43,24 +43,24 @@ public class ClickOzel : MonoBehaviour, IPointerDownHandler {
     }
 
     void haritaZoom() {
-        float zz;
+        float oran;
         // Values 1 to 10 mean zooming out, 20 to 30 zooming in; 0 means idle.
         if (zoom < 11) {
             zoom--;
             // Scale falls from 2.8 to 1 as zoom counts 9 to 0, and the offset shrinks to zero with
             // it.
-            zz = zoom * 0.1f;
-            transform.localScale = Vector3.one * (1f + 2 * zz);
-            transform.localPosition = new Vector3(xx * zz, yy * zz, 0f);
+            oran = zoom * 0.1f;
+            transform.localScale = Vector3.one * (1f + 2 * oran);
+            transform.localPosition = new Vector3(xx * oran, yy * oran, 0f);
             transform.GetChild(0).localScale *= 1.1f;
             // Resets the child exactly, so repeated multiplying by 1.1 leaves no drift.
             if (zoom == 0) { transform.GetChild(0).localScale = Vector3.one; }
         } else {
             zoom++;
             // Scale rises to 3 at zoom 30, with the offset reaching twice xx and yy.
-            zz = (zoom - 20) * 0.2f;
-            transform.localScale = Vector3.one * (zz + 1f);
-            transform.localPosition = new Vector3(xx * zz, yy * zz, 0f);
+            oran = (zoom - 20) * 0.2f;
+            transform.localScale = Vector3.one * (oran + 1f);
+            transform.localPosition = new Vector3(xx * oran, yy * oran, 0f);
             transform.GetChild(0).localScale *= 0.87f;
             if (zoom == 30) {
                 zoom = 0;
