@@ -33,9 +33,9 @@ public class ClickEkle : MonoBehaviour, IPointerDownHandler
     {
         if (GameObject.Find("SeciliButon1"))
         {
-            GameObject tmpG1 = GameObject.Find("SeciliButon1");
-            tmpG1.name = "abc";
-            tmpG1.transform.GetComponent<RawImage>().color = Color.white;
+            GameObject eskiButon = GameObject.Find("SeciliButon1");
+            eskiButon.name = "abc";
+            eskiButon.transform.GetComponent<RawImage>().color = Color.white;
         }
         renkBeyaz();
         transform.name = "SeciliButon1";
@@ -57,8 +57,8 @@ public class ClickEkle : MonoBehaviour, IPointerDownHandler
     {
         if (GameObject.Find(qq.secBut2))
         {
-            GameObject tmpG1 = GameObject.Find(qq.secBut2);
-            tmpG1.transform.GetComponent<RawImage>().color = Color.white;
+            GameObject eskiButon = GameObject.Find(qq.secBut2);
+            eskiButon.transform.GetComponent<RawImage>().color = Color.white;
         }
     }
 }
