@@ -13,14 +13,14 @@ public class VolvoHizGostergesi : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 oran = gostergePivot.localEulerAngles;
+        Vector3 acilar = gostergePivot.localEulerAngles;
         // Euler angles come back in 0..360, so values above 10 are moved into the negative range,
         // e.g. 300 becomes -60.
-        if (oran.z > 10)
-            oran.z -= 360;
+        if (acilar.z > 10)
+            acilar.z -= 360;
 
         // Keeps the needle between -229 and -27.6 degrees.
-        oran.z = Mathf.Clamp(oran.z, -229, -27.6f);
-        transform.localEulerAngles = oran;
+        acilar.z = Mathf.Clamp(acilar.z, -229, -27.6f);
+        transform.localEulerAngles = acilar;
     }
 }
