@@ -38,15 +38,15 @@ public class AnalyticsController : MonoBehaviour
         FirebaseAnalytics.SetUserId(kullaniciID.ToString());
     }
 
-    public void AnalyticsGonder(string msj, int num)
+    public void AnalyticsGonder(string msj, int deger)
     {
-        // Each call logs one "SMCustom" event with the parameter named msj and value num.
-        FirebaseAnalytics.LogEvent("SMCustom", msj, num);
+        // Each call logs one "SMCustom" event with the parameter named msj and value deger.
+        FirebaseAnalytics.LogEvent("SMCustom", msj, deger);
     }
 
-    void kaydet(int z)
+    void kaydet(int id)
     {
-        PlayerPrefs.SetInt("KullaniciID", z);
+        PlayerPrefs.SetInt("KullaniciID", id);
         PlayerPrefs.Save();
     }
 
