@@ -514,7 +514,7 @@ public partial class MenuYonet : MonoBehaviour{
 		msjNo = 13;
 		sycMs = 0;
 		msjOlcek = 0.1f;
-		trnasPos(mnMesaj, 0, 600);
+		transPos(mnMesaj, 0, 600);
 		mnMesaj.GetComponent<RawImage>().texture = res[4];
 		mnMesaj.GetComponent<RawImage>().rectTransform.sizeDelta = new Vector2(w, h); 
 	}

@@ -83,7 +83,7 @@ public partial class MenuYonet : MonoBehaviour
 		if (tx != string.Empty) t.text = tx;	//boşsa düğmenin yazısı kalır
 	}
 
-	void trnasPos(Transform t, float x, float y)
+	void transPos(Transform t, float x, float y)
 	{
 		t.localPosition = new Vector3(x, dikeyiBul(y), 0);
 	}
