@@ -302,21 +302,21 @@ public partial class MenuYonet:MonoBehaviour
         PlayerPrefs.Save();
         // A format like "### ### ###" leaves zero as an empty string, so a separate text is shown
         // when there is no damage.
-        string shh = "<color=#ff0000>" + hasar.ToString("### ### ###") + "</color> Tl";
-        if (hasar < 1) { shh = sozcukler(1); }
+        string hasarTx = "<color=#ff0000>" + hasar.ToString("### ### ###") + "</color> Tl";
+        if (hasar < 1) { hasarTx = sozcukler(1); }
         metinA.text = basliklar(6);
         mesajButonlariSet(-210, 0, false);
         if (tam)
         {
             metinB.text = birlesikMetin(5);
-            metinC.text = birlestir(teslimYerim, sf(3000), shh, sf(navlun - hasar), string.Empty, string.Empty);
+            metinC.text = birlestir(teslimYerim, sf(3000), hasarTx, sf(navlun - hasar), string.Empty, string.Empty);
             metinKonumu(70, -64, 156, 1);
             mesajPenSet(1, 0, 0, 670, 250, 4);
         }
         else
         {
             metinB.text = birlesikMetin(2);
-            metinC.text = birlestir(teslimYerim, shh, sf(navlun - hasar), string.Empty, string.Empty, string.Empty);
+            metinC.text = birlestir(teslimYerim, hasarTx, sf(navlun - hasar), string.Empty, string.Empty, string.Empty);
             metinKonumu(50, -80, 156, 1);
             mesajPenSet(1, 0, 0, 670, 220, 4);
         }
@@ -424,15 +424,15 @@ public partial class MenuYonet:MonoBehaviour
 
     void camSusuYap()
     {
-        GameObject gg = new GameObject("camSusu");
-        gg.tag = "Untagged";
-        gg.AddComponent<CamSusuSallan>();
-        Transform nav = gg.transform;
-        nav.SetParent(Cekici);
-        nav.localPosition = new Vector3(0, 5, 3);
+        GameObject camSusu = new GameObject("camSusu");
+        camSusu.tag = "Untagged";
+        camSusu.AddComponent<CamSusuSallan>();
+        Transform sus = camSusu.transform;
+        sus.SetParent(Cekici);
+        sus.localPosition = new Vector3(0, 5, 3);
         GameObject hb = GameObject.CreatePrimitive(PrimitiveType.Cube); hb.transform.localScale = new Vector3(0.5f, 1, 0.5f);
         Destroy(hb.GetComponent<BoxCollider>());
-        hb.transform.SetParent(nav); hb.transform.localPosition = Vector3.up * (-0.7f);
+        hb.transform.SetParent(sus); hb.transform.localPosition = Vector3.up * (-0.7f);
         hb.transform.localEulerAngles = Vector3.zero;
         Renderer hr = hb.GetComponent<Renderer>();
         hr.material.color = Color.blue;
@@ -446,11 +446,11 @@ public partial class MenuYonet:MonoBehaviour
         slots = GameObject.Find("Slots").transform;
         slotSys = slots.childCount;
         // istasyon nerede?
-        string str3 = slots.parent.parent.name.Substring(3);
+        string konumKodu = slots.parent.parent.name.Substring(3);
         // The parent's name after its first three characters is parsed as road * 1000 + point, so
         // for example 12034 means road 12, point 34.
-        isYolNo = (int.Parse(str3) / 1000);
-        isNokNo = (int.Parse(str3) % 1000);
+        isYolNo = (int.Parse(konumKodu) / 1000);
+        isNokNo = (int.Parse(konumKodu) % 1000);
         isYolLen = map.roadList[isYolNo].pos.Length - 1;
         Vector2 hdf = map.roadList[isYolNo].pos[isNokNo];
         isPos = new Vector3(hdf.x, slots.position.y, hdf.y);
