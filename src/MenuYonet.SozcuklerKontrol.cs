@@ -233,10 +233,10 @@ public partial class MenuYonet : MonoBehaviour
     /// </summary>
     void KlavyeKontrolu()
     {
-        float ff = 2f * Time.deltaTime;
+        float adim = 2f * Time.deltaTime;
 
-        if (Input.GetKey("up")) cr1(ff);
-        else if (Input.GetKey("down")) cr1(-ff);
+        if (Input.GetKey("up")) cr1(adim);
+        else if (Input.GetKey("down")) cr1(-adim);
         else if (qq.prsGor[1] < 1) qq.cr1 = 0f;
 
         if (Input.GetKeyDown("up")) qq.prsGor[1] = 1;
@@ -251,21 +251,21 @@ public partial class MenuYonet : MonoBehaviour
             {
                 // When driving, the steering rate shrinks with aHizi held between 20 and 80. The
                 // factor is 0.7 at 20 or less and 0.4 at 80 or more, and drHs() scales it further.
-                ff *= 0.8F - 0.005F * Mathf.Min(Mathf.Max(20F, aHizi), 80F);
-                ff *= drHs();
+                adim *= 0.8F - 0.005F * Mathf.Min(Mathf.Max(20F, aHizi), 80F);
+                adim *= drHs();
             }
 
-            if (Input.GetKey("right")) cr2(ff);
-            else if (Input.GetKey("left")) cr2(-ff);
+            if (Input.GetKey("right")) cr2(adim);
+            else if (Input.GetKey("left")) cr2(-adim);
             else qq.cr2 = 0f;
 
         }
 
-        // ff here may already include the steering reduction, so the w and s rate depends on the
+        // adim here may already include the steering reduction, so the w and s rate depends on the
         // path taken above.
-        ff = 5f * ff;
-        if (Input.GetKey("w")) cr3(ff);
-        else if (Input.GetKey("s")) cr3(-ff);
+        adim = 5f * adim;
+        if (Input.GetKey("w")) cr3(adim);
+        else if (Input.GetKey("s")) cr3(-adim);
         else qq.cr3 = 0f;
 
         // Keys z, c, x and v set cr8 to 1 to 4. When none is held, cr8 keeps its last value.
@@ -318,9 +318,9 @@ public partial class MenuYonet : MonoBehaviour
     /// Turns a screen coordinate into a data coordinate. With revize 100 and olcek 2, a screen
     /// value of 300 gives (300 - 100) / 2 = 100.
     /// </summary>
-    float ekrandanDataya(float d1, float d2)
+    float ekrandanDataya(float ekranDeger, float revizeDeger)
     {
-        return (d1 - d2) / olcek;
+        return (ekranDeger - revizeDeger) / olcek;
     }
 
     void ilceYeri(int n)
@@ -396,11 +396,11 @@ public partial class MenuYonet : MonoBehaviour
         ff = kto.localEulerAngles.y;
         kto.localEulerAngles = Vector3.up * ff;
         kto.tag = "Cars";
-        GameObject tmpG = GameObject.CreatePrimitive(PrimitiveType.Cube);
-        Destroy(tmpG.GetComponent<BoxCollider>());
-        tmpG.transform.SetParent(kto);
-        tmpG.transform.localPosition = Vector3.zero;
-        tmpG.transform.localEulerAngles = Vector3.zero;
+        GameObject isaretKupu = GameObject.CreatePrimitive(PrimitiveType.Cube);
+        Destroy(isaretKupu.GetComponent<BoxCollider>());
+        isaretKupu.transform.SetParent(kto);
+        isaretKupu.transform.localPosition = Vector3.zero;
+        isaretKupu.transform.localEulerAngles = Vector3.zero;
         Cekici.GetComponent<Rigidbody>().isKinematic = true;
     }
 
