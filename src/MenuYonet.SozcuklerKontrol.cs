@@ -285,7 +285,7 @@ public partial class MenuYonet : MonoBehaviour
     /// A town-placement tool. A click at y 80 or above moves the selected town marker and stores
     /// its map coordinates. Clicks below y 80 are ignored.
     /// </summary>
-    void Arailceler()
+    void ilceYerlestir()
     {
         if (Input.GetMouseButtonDown(0))
         {
