@@ -292,112 +292,112 @@ public partial class MenuYonet : MonoBehaviour {
         {
             // Yellow is used to highlight every variable value in the job summary. Each value is
             // closed with colS2 right after it.
-            string gn = "<color=#ffff00>";
+            string sariRenk = "<color=#ffff00>";
             if (dill == 0)
-                str = gn + yuklemeYeri + colS2 + "-" + gn + teslimYerim + colS2 + " Arası " + gn + yukAdi + colS2 + " Nakli" +
-                    "\nAğırlık " + gn + yukTon + colS2 + " Ton. Mesafe " + gn + yukMesKm + colS2 + " Km" +
-                    "\nBu işin getirisi:"+gn+sf(navlun)+colS2;
+                str = sariRenk + yuklemeYeri + colS2 + "-" + sariRenk + teslimYerim + colS2 + " Arası " + sariRenk + yukAdi + colS2 + " Nakli" +
+                    "\nAğırlık " + sariRenk + yukTon + colS2 + " Ton. Mesafe " + sariRenk + yukMesKm + colS2 + " Km" +
+                    "\nBu işin getirisi:"+sariRenk+sf(navlun)+colS2;
 
             if (dill == 1)
-                str = "From: " + gn + yuklemeYeri + colS2 + " to: " + gn + teslimYerim + colS2 + " Cargo: " + gn + yukAdi + colS2
-                    + "\nWeight " + gn + yukTon + colS2 + " T. Distance " + gn + yukMesKm + colS2 + " Km" +
-                    "\nIncome:" + gn+ sf(navlun) + colS2;
+                str = "From: " + sariRenk + yuklemeYeri + colS2 + " to: " + sariRenk + teslimYerim + colS2 + " Cargo: " + sariRenk + yukAdi + colS2
+                    + "\nWeight " + sariRenk + yukTon + colS2 + " T. Distance " + sariRenk + yukMesKm + colS2 + " Km" +
+                    "\nIncome:" + sariRenk+ sf(navlun) + colS2;
 
             if (dill == 2)
-                str = gn + yuklemeYeri + colS2 + "-" + gn + teslimYerim + colS2 + " Carga: " + gn + yukAdi + colS2
-                    + "\nPeso " + gn + yukTon + colS2 + " Ton. Distância " + gn + yukMesKm + colS2 + " Km" +
-                    "\nPagamento:" + gn + sf(navlun) + colS2;
+                str = sariRenk + yuklemeYeri + colS2 + "-" + sariRenk + teslimYerim + colS2 + " Carga: " + sariRenk + yukAdi + colS2
+                    + "\nPeso " + sariRenk + yukTon + colS2 + " Ton. Distância " + sariRenk + yukMesKm + colS2 + " Km" +
+                    "\nPagamento:" + sariRenk + sf(navlun) + colS2;
 
             if (dill == 3)
-                str = gn + yuklemeYeri + colS2 + "-" + gn + teslimYerim + colS2 + " Груз: " + gn + yukAdi + colS2
-                    + "\nВес " + gn + yukTon + colS2 + " Тонна. Расстояние " + gn + yukMesKm + colS2 + " Km" +
-                    "\nДоход:" + gn + sf(navlun) + colS2;
+                str = sariRenk + yuklemeYeri + colS2 + "-" + sariRenk + teslimYerim + colS2 + " Груз: " + sariRenk + yukAdi + colS2
+                    + "\nВес " + sariRenk + yukTon + colS2 + " Тонна. Расстояние " + sariRenk + yukMesKm + colS2 + " Km" +
+                    "\nДоход:" + sariRenk + sf(navlun) + colS2;
 
             if (dill == 4)
-                str = gn + yuklemeYeri + colS2 + "-" + gn + teslimYerim + colS2 + " Ladung: " + gn + yukAdi + colS2
-                    + "\nGewicht " + gn + yukTon + colS2 + " Tonne. Distanz " + gn + yukMesKm + colS2 + " Km" +
-                    "\nEinkommen:" + gn + sf(navlun) + colS2;
+                str = sariRenk + yuklemeYeri + colS2 + "-" + sariRenk + teslimYerim + colS2 + " Ladung: " + sariRenk + yukAdi + colS2
+                    + "\nGewicht " + sariRenk + yukTon + colS2 + " Tonne. Distanz " + sariRenk + yukMesKm + colS2 + " Km" +
+                    "\nEinkommen:" + sariRenk + sf(navlun) + colS2;
         }
         if (mn == 16)
         {
             // "## ###" groups the last three digits, so 25000 prints as "25 000".
-            string gn = colS1 + memori.ToString("## ###")+colS2+" Tl";
+            string cezaS = colS1 + memori.ToString("## ###")+colS2+" Tl";
 
             if (dill == 0)
                 str = "Dorse Yükününden Vazgeç!</color>" + "<size=24>\n\nMevcut yükünüzü teslimden\n" + 
-                    "vazgeçmeniz halinde \n" + gn + " ceza ödersiniz.\n" + "Yükü bırakmak istediğinizden\n"+
+                    "vazgeçmeniz halinde \n" + cezaS + " ceza ödersiniz.\n" + "Yükü bırakmak istediğinizden\n"+
                     "Emin misiniz?</size>";
 
             if (dill == 1)
-                str = "Cancel Delivery!</color>" + "<size=24>\n\n" + "If you cancel the current delivery,\n"+ "you will be charged by \n" + gn + " fee.\n" +
+                str = "Cancel Delivery!</color>" + "<size=24>\n\n" + "If you cancel the current delivery,\n"+ "you will be charged by \n" + cezaS + " fee.\n" +
                     "Are you sure to cancel?</size>";
 
             if (dill == 2)
-                str = "Cancelar entrega!</color>" + "<size=24>\n\n" + "Se você cancelar a entrega atual,\n"  + "você será cobrado por uma taxa de\n" + gn + 
+                str = "Cancelar entrega!</color>" + "<size=24>\n\n" + "Se você cancelar a entrega atual,\n"  + "você será cobrado por uma taxa de\n" + cezaS + 
                     "\nVocê tem certeza de cancelar?</size>";
 
             if (dill == 3)
-                str = "Отмена доставки!</color>" + "<size=24>\n\n" + "Если вы отмените текущую доставку,\n"  + "с вас будет взиматься плата в размере\n" + gn +
+                str = "Отмена доставки!</color>" + "<size=24>\n\n" + "Если вы отмените текущую доставку,\n"  + "с вас будет взиматься плата в размере\n" + cezaS +
                     "\nВы уверены, что отмените?</size>";
 
             if (dill == 4)
-                str = "Lieferung abbrechen!</color>" + "<size=24>\n\n" + "Wenn Sie die aktuelle Lieferung\n"  + "stornieren, wird eine Gebühr von\n" + gn + 
+                str = "Lieferung abbrechen!</color>" + "<size=24>\n\n" + "Wenn Sie die aktuelle Lieferung\n"  + "stornieren, wird eine Gebühr von\n" + cezaS + 
                     " berechnet\nMöchten Sie wirklich abbrechen?</size>";
             str = colS1 + str;
         }
         if (mn == 17)
         {
-            // gn closes the size first and then the colour, matching the order col1 then <size=36>
+            // baslikSonu closes the size first and then the colour, matching the order col1 then <size=36>
             // added at the end of this block. The heading alone is large and coloured.
-            string gn = "</size></color>\n";
+            string baslikSonu = "</size></color>\n";
             if (dill == 0)
-                str = "Kolay Teslim"+ gn + "Dorseyi otomatik olarak\nteslim ederek ödemenizi alabilirsiniz.\n\n"+
+                str = "Kolay Teslim"+ baslikSonu + "Dorseyi otomatik olarak\nteslim ederek ödemenizi alabilirsiniz.\n\n"+
                     "Ancak yeşille gösterilen bölgeye\nkendiniz park etmek isterseniz\n" +
                     "3 000 TL ekstra kazanç sağlayabilirsiniz.\n\nDorse otomatik olarak teslim edilsin mi?";
             
             if (dill == 1)
-                str = "Quick Drop-off" + gn + "You can get paid by using\nautomatic unloading option.\n\n" +
+                str = "Quick Drop-off" + baslikSonu + "You can get paid by using\nautomatic unloading option.\n\n" +
                     "However, you can earn 3000 TL bonus,\nif you park the trailer into\ngreen region by yourself.\n\nUnload automatically?";
 
             if (dill == 2)
-                str = "Entrega Fácil"+ gn  + "Você pode receber o pagamento usando\na opção de entrega automática.\n\n" + 
+                str = "Entrega Fácil"+ baslikSonu  + "Você pode receber o pagamento usando\na opção de entrega automática.\n\n" + 
                     "No entanto, você pode ganhar um bônus de\n3000 TL, se você estacionar o trailer\n" +
                     "na região verde por si mesmo.\n\nSolta aqui?";
 
             if (dill == 3)
-                str = "Простая доставка"+ gn + "Вы можете получить оплату с\nпомощью автоматической доставки.\n\n" +
+                str = "Простая доставка"+ baslikSonu + "Вы можете получить оплату с\nпомощью автоматической доставки.\n\n" +
                     "Тем не менее, вы можете заработать\nбонус в размере 3000 TL, если\n" +
                     "самостоятельно припаркуете трейлер.\n" +"в зеленом регионе.\n"+
                     "Оставь здесь?";
 
             if (dill == 4)
-                str = "Einfache Lieferung" + gn + "Sie können mit der automatischen\nZustelloption bezahlt werden.\n\n"+
+                str = "Einfache Lieferung" + baslikSonu + "Sie können mit der automatischen\nZustelloption bezahlt werden.\n\n"+
                     "Sie können jedoch 3000 TL Bonus\nverdienen, wenn Sie den Anhänger\n" +
                     "selbst in die grüne Region abstellen.\n\nLiefern hier?";
             
             
-            // The prefix order matters: the colour opens before the size, so gn can close the size
+            // The prefix order matters: the colour opens before the size, so baslikSonu can close the size
             // before the colour.
             str = col1 + "<size=36>" + str;
         }
         if (mn == 18)
         {
             // Same tag layout as message 17. The size and colour prefix is added after the branch.
-            string gn = "</size></color>\n";
+            string baslikSonu = "</size></color>\n";
             if (dill == 0)
-                str ="Kolay Teslim"+ gn + "Dorseyi kendiniz park etmek\n yerine bir sponsor videosu izleyerek\n" +
+                str ="Kolay Teslim"+ baslikSonu + "Dorseyi kendiniz park etmek\n yerine bir sponsor videosu izleyerek\n" +
             "teslimatı kolayca yapabilirsiniz\n\nVideo izlemeyi istiyor musunuz?";
             if (dill == 1)
-                str = "Easy Delivery" + gn + "Instead of parking yourself,\nyou can automatically deliver the cargo\n" +
+                str = "Easy Delivery" + baslikSonu + "Instead of parking yourself,\nyou can automatically deliver the cargo\n" +
                     "by watching a video ad.\n\nWatch video?";
             if (dill == 2)
-                str = "Entrega Fácil" + gn + "Em vez de estacionamento,\nvocê pode entregar automaticamente a carga\n" +
+                str = "Entrega Fácil" + baslikSonu + "Em vez de estacionamento,\nvocê pode entregar automaticamente a carga\n" +
                      "assistindo a um anúncio em vídeo.\n\nAssista vídeo?";
             if (dill == 3)
-                str = "Простая доставка" + gn + "Вместо парковки,\nвы можете автоматически доставить груз\n" +
+                str = "Простая доставка" + baslikSonu + "Вместо парковки,\nвы можете автоматически доставить груз\n" +
                     "просмотрев видеообъявление.\n\n"+ "видео смотрю?";
             if (dill == 4)
-                str = "Einfache Lieferung" + gn + "Statt zu parken,\nSie können die Ladung automatisch ausliefern\n" +
+                str = "Einfache Lieferung" + baslikSonu + "Statt zu parken,\nSie können die Ladung automatisch ausliefern\n" +
                      "indem Sie eine Videoanzeige ansehen.\n\nSchau Video?";
 
             str = col1 + "<size=36>" + str;
@@ -430,25 +430,25 @@ public partial class MenuYonet : MonoBehaviour {
         {
             // The discount is 5% of arFiyati, cast to int so the fraction is dropped. For example,
             // 200000 gives 10000, shown green as "10 000" on its own line.
-            string gn = "\n<color=#00ff00>"+((int)(arFiyati*0.05f)).ToString("## ###")+"</color>";
-            // sf formats the full price, while the discount uses the "## ###" format inside gn.
+            string indirimS = "\n<color=#00ff00>"+((int)(arFiyati*0.05f)).ToString("## ###")+"</color>";
+            // sf formats the full price, while the discount uses the "## ###" format inside indirimS.
             if (dill == 0)
                 str = "Bu çekiciyi " + sf((arFiyati)) + "\nbedel ile alıyorsunuz.\n" + 
-                                       "Bir sponsor videosu izleyerek" + gn + " Tl Fiyat indirimi alabilirsiniz.\n" +
+                                       "Bir sponsor videosu izleyerek" + indirimS + " Tl Fiyat indirimi alabilirsiniz.\n" +
                                        "Video izlemeyi istiyor musunuz?";
             if (dill == 1)
-                str = "The price of the truck\nis " + sf((arFiyati)) + ". You can get" + gn + " TL discount by\n" +
+                str = "The price of the truck\nis " + sf((arFiyati)) + ". You can get" + indirimS + " TL discount by\n" +
                                        "watching a video ad.\n" + "Watch?";
             if (dill == 2)
                 str = "O preço do caminhão\né de " + sf((arFiyati)) + ". Você pode\n" +
-                                      "obter um desconto de" + gn + " TL assistindo\n" + "a um anúncio em vídeo.\n" +
+                                      "obter um desconto de" + indirimS + " TL assistindo\n" + "a um anúncio em vídeo.\n" +
                                       "Ver?";
             if (dill == 3)
                 str = "Стоимость грузовика \nсоставляет " + sf((arFiyati)) + ". Вы\n" +
-                                      "можете получить скидку" + gn + " TL просмотрев\n" + "видеообъявление.\n" +
+                                      "можете получить скидку" + indirimS + " TL просмотрев\n" + "видеообъявление.\n" +
                                      "WCмотреть?";
             if (dill == 4)
-                str = "Der Preis des LKWs\nbeträgt " + sf((arFiyati)) + ". Sie können" + gn + " TL Rabatt erhalten, wenn\n" +
+                str = "Der Preis des LKWs\nbeträgt " + sf((arFiyati)) + ". Sie können" + indirimS + " TL Rabatt erhalten, wenn\n" +
                                       "Sie eine Videoanzeige ansehen.\n" + "Sehen?";
         }
         if (mn == 21)
