@@ -18,18 +18,18 @@ public class AraclariYap : MonoBehaviour
     arc.AddComponent<Rigidbody>();
 
     arcTr = arc.transform;
-    Transform fSakhna = Instantiate(Araclar[cn], Vector3.zero,Quaternion.identity) as Transform;
-    fSakhna.SetParent(arcTr);
-    KamyonNitelikleri n = fSakhna.GetComponent<KamyonNitelikleri>();
-    fSakhna.localPosition = n.prefabKonumu;
+    Transform cekiciModeli = Instantiate(Araclar[cn], Vector3.zero,Quaternion.identity) as Transform;
+    cekiciModeli.SetParent(arcTr);
+    KamyonNitelikleri n = cekiciModeli.GetComponent<KamyonNitelikleri>();
+    cekiciModeli.localPosition = n.prefabKonumu;
     n.renkSec(renkNo);
 
-    AraciYapilandirIslet fze = arc.AddComponent<AraciYapilandirIslet>();
-    fze.cekiciNo = cn;
-    fze.aktif = true;
+    AraciYapilandirIslet aracIslet = arc.AddComponent<AraciYapilandirIslet>();
+    aracIslet.cekiciNo = cn;
+    aracIslet.aktif = true;
 
-    fze.tekerOn = Tekerler[n.tekOnID];
-    fze.tekerArka = Tekerler[n.tekArkaID];
+    aracIslet.tekerOn = Tekerler[n.tekOnID];
+    aracIslet.tekerArka = Tekerler[n.tekArkaID];
 
     // Needs the "KTObjesi" object that KameraKontrol creates in Awake; untagging it and parenting
     // it to the truck makes the cameras follow the cab anchor.
@@ -40,16 +40,16 @@ public class AraclariYap : MonoBehaviour
     kto.localEulerAngles = Vector3.zero;
 
     Transform car = GameObject.Find("car").transform;
-    Vector3 camTrans = car.position;
-    camTrans += Vector3.up * 0.8f;
+    Vector3 baslangicKonumu = car.position;
+    baslangicKonumu += Vector3.up * 0.8f;
     // Places the truck 0.8 units above the "car" marker and copies its rotation, and only then
     // parents "car" to the anchor, so the marker's spawn pose is read before it moves.
-    arcTr.localPosition = camTrans;
+    arcTr.localPosition = baslangicKonumu;
     arcTr.eulerAngles = car.eulerAngles;
     car.transform.SetParent(kto);
     car.localPosition = Vector3.zero;
 
-    Camera.main.transform.localPosition = camTrans;
+    Camera.main.transform.localPosition = baslangicKonumu;
   }
 
   /// <summary>
@@ -63,24 +63,24 @@ public class AraclariYap : MonoBehaviour
     galCek.GetComponent<Rigidbody>().isKinematic = true;
 
     arcTr = galCek.transform;
-    Transform fSakhna = Instantiate(Araclar[cn], Vector3.zero, Quaternion.identity) as Transform;
-    fSakhna.SetParent(arcTr);
+    Transform cekiciModeli = Instantiate(Araclar[cn], Vector3.zero, Quaternion.identity) as Transform;
+    cekiciModeli.SetParent(arcTr);
     // A colour of -1 or lower turns off the whole headlight group; otherwise only the spot light
     // inside it is switched off.
-    if (renkNo < 0) fSakhna.Find("LightFar").gameObject.SetActive(false);
-    else fSakhna.Find("LightFar").Find("Spot Light").gameObject.SetActive(false);
-    fSakhna.Find("LightSinyalSag").gameObject.SetActive(false);
-    fSakhna.Find("LightSinyalSol").gameObject.SetActive(false);
-    KamyonNitelikleri n = fSakhna.GetComponent<KamyonNitelikleri>();
-    fSakhna.localPosition = n.prefabKonumu;
+    if (renkNo < 0) cekiciModeli.Find("LightFar").gameObject.SetActive(false);
+    else cekiciModeli.Find("LightFar").Find("Spot Light").gameObject.SetActive(false);
+    cekiciModeli.Find("LightSinyalSag").gameObject.SetActive(false);
+    cekiciModeli.Find("LightSinyalSol").gameObject.SetActive(false);
+    KamyonNitelikleri n = cekiciModeli.GetComponent<KamyonNitelikleri>();
+    cekiciModeli.localPosition = n.prefabKonumu;
     n.renkSec(renkNo);
 
-    AraciYapilandirIslet gvi = galCek.AddComponent<AraciYapilandirIslet>();
-    gvi.cekiciNo = cn;
-    gvi.aktif = false;
+    AraciYapilandirIslet aracIslet = galCek.AddComponent<AraciYapilandirIslet>();
+    aracIslet.cekiciNo = cn;
+    aracIslet.aktif = false;
 
-    gvi.tekerOn = Tekerler[n.tekOnID];
-    gvi.tekerArka = Tekerler[n.tekArkaID];
+    aracIslet.tekerOn = Tekerler[n.tekOnID];
+    aracIslet.tekerArka = Tekerler[n.tekArkaID];
   }
 
   /// <summary>
@@ -92,14 +92,14 @@ public class AraclariYap : MonoBehaviour
     GameObject dr = new GameObject("Dorse" + id);
     dr.AddComponent<Rigidbody>();
 
-    Transform t2 = Instantiate(Dorseler[tipID], Vector3.zero, Quaternion.identity) as Transform;
-    t2.SetParent(dr.transform);
-    DorseNitelikleri n = t2.GetComponent<DorseNitelikleri>();
-    t2.localPosition = n.prefabKonumu;
+    Transform dorseModeli = Instantiate(Dorseler[tipID], Vector3.zero, Quaternion.identity) as Transform;
+    dorseModeli.SetParent(dr.transform);
+    DorseNitelikleri n = dorseModeli.GetComponent<DorseNitelikleri>();
+    dorseModeli.localPosition = n.prefabKonumu;
 
-    DorseYapilandirIslet sit = dr.AddComponent<DorseYapilandirIslet>();
+    DorseYapilandirIslet dorseIslet = dr.AddComponent<DorseYapilandirIslet>();
 
-    sit.arcTekeri = Tekerler[n.tekerID];
+    dorseIslet.arcTekeri = Tekerler[n.tekerID];
   }
 
   void DumanEkle(int n)
