@@ -6,11 +6,11 @@ public class KameraKontrol : MonoBehaviour
   bool naviBegin;
   int zoomTcId;
   bool zoomBegin;
-  float zoomTmpDeg;
+  float oncekiParmakAraligi;
 
   Vector2 tp1, tp2, tp, naviM;
   float damping = 0.1f;
-  float camR, height, distance, camAngle, caTemp, dikeyAci;
+  float camR, height, distance, camAngle, ileriKayma, dikeyAci;
   float heightM, distanceM, camAngleM, dikeyAciM;
 
   Transform kto;
@@ -21,8 +21,8 @@ public class KameraKontrol : MonoBehaviour
   void Awake()
   {
     // Created in Awake so the truck builder can find it by name, even from its own Start.
-    GameObject gcd = new GameObject("KTObjesi");
-    kto = gcd.transform;
+    GameObject ktObjesi = new GameObject("KTObjesi");
+    kto = ktObjesi.transform;
   }
 
   void Start()
@@ -199,8 +199,8 @@ public class KameraKontrol : MonoBehaviour
     camAngle = Mathf.Clamp(camAngle, -90f, 110);
     // Looking sideways pushes the camera forward along the anchor, by 0.004 units per degree of
     // angle.
-    caTemp = Mathf.LerpAngle(caTemp, camAngle * 0.004f, damping);
-    transform.position = Vector3.Lerp(transform.position, kto.position + kto.forward * Mathf.Abs(caTemp), 1);
+    ileriKayma = Mathf.LerpAngle(ileriKayma, camAngle * 0.004f, damping);
+    transform.position = Vector3.Lerp(transform.position, kto.position + kto.forward * Mathf.Abs(ileriKayma), 1);
     
     float yDrc = Mathf.LerpAngle(transform.eulerAngles.y, kto.eulerAngles.y - camAngle, damping);
     float xDrc = Mathf.LerpAngle(transform.eulerAngles.x, kto.eulerAngles.x + dikeyAci , damping);
@@ -323,7 +323,7 @@ public class KameraKontrol : MonoBehaviour
             tp2 = tp;
             zoomTcId = t.fingerId;
             // The second finger's starting gap is the reference for the pinch.
-            zoomTmpDeg = Vector2.Distance(tp1, tp2);
+            oncekiParmakAraligi = Vector2.Distance(tp1, tp2);
           }
         }
       }
@@ -332,7 +332,7 @@ public class KameraKontrol : MonoBehaviour
         if (naviBegin && t.fingerId == naviTcId)
         {
           // The navigation finger stays active until its touch ends or is cancelled.
-          naviBegin = false2(t);
+          naviBegin = dokunusSuruyor(t);
 
           if (zoomBegin)
           {
@@ -346,7 +346,7 @@ public class KameraKontrol : MonoBehaviour
         }
         if (zoomBegin && t.fingerId == zoomTcId)
         {
-          zoomBegin = false2(t);
+          zoomBegin = dokunusSuruyor(t);
 
           tp2 = tp;
           if (naviBegin)
@@ -358,7 +358,7 @@ public class KameraKontrol : MonoBehaviour
     }
   }
 
-  bool false2(Touch t)
+  bool dokunusSuruyor(Touch t)
   {
     if (t.phase == TouchPhase.Ended)
     {
@@ -416,7 +416,7 @@ public class KameraKontrol : MonoBehaviour
       camDikeySet();
     }
 
-    zoomTmpDeg = 0;
+    oncekiParmakAraligi = 0;
     damping = 0.1f;
   }
 
@@ -433,11 +433,11 @@ public class KameraKontrol : MonoBehaviour
   {
     float td = Vector2.Distance(tp1, tp2);
 
-    zoomTmpDeg = zoomTmpDeg - td;
+    oncekiParmakAraligi = oncekiParmakAraligi - td;
     // Pinching in increases the value: gaps of 300 then 260 give a factor of 1.1, which zooms out.
-    camZoom(1f + zoomTmpDeg * (1f / 400f));
+    camZoom(1f + oncekiParmakAraligi * (1f / 400f));
 
-    zoomTmpDeg = td;
+    oncekiParmakAraligi = td;
   }
 
   void camZoom(float z)
