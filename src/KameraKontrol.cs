@@ -231,8 +231,7 @@ public class KameraKontrol : MonoBehaviour
     }
 
     Vector3 neVc = v3 - Quaternion.Euler(0f, rotAngle, 0f) * Vector3.forward * distance;
-    float h = Mathf.Lerp(transform.position.y, v3.y + height, damping);
-    neVc.y = h;
+    neVc.y = Mathf.Lerp(transform.position.y, v3.y + height, damping);
     transform.position = neVc;
     transform.LookAt(v3);
   }
@@ -425,8 +424,8 @@ public class KameraKontrol : MonoBehaviour
     dikeyAci = Mathf.Clamp(dikeyAci, 1, 89);
     // The radius is kept and split by the vertical angle: 90 degrees gives all distance, 1 degree
     // gives mostly height.
-    height = Mathf.Cos(dikeyAci * 0.0174532925f) * camR;
-    distance = Mathf.Sin(dikeyAci * 0.0174532925f) * camR;
+    height = Mathf.Cos(dikeyAci * Mathf.Deg2Rad) * camR;
+    distance = Mathf.Sin(dikeyAci * Mathf.Deg2Rad) * camR;
   }
 
   void zoomYap()
@@ -455,8 +454,8 @@ public class KameraKontrol : MonoBehaviour
     camYaricap();
     naviBegin = false;
     // Turns the starting height 5 and distance 14 into a vertical angle of about 70 degrees.
-    dikeyAci = 90 - Mathf.Atan((float)height / distance) * Mathf.Rad2Deg;
-    naviM = new Vector2((float)Screen.width * 0.5f, (float)Screen.height * 0.28f);
+    dikeyAci = 90 - Mathf.Atan(height / distance) * Mathf.Rad2Deg;
+    naviM = new Vector2(Screen.width * 0.5f, Screen.height * 0.28f);
   }
 
   Vector2 tcPos(Vector2 n)
