@@ -436,13 +436,13 @@ public class carIntelligence : MonoBehaviour
         }
 
         int forwardR = -1;
-        int forwardYon = -1;
+        int forwardSegment = -1;
         int rightR = -1;
-        int rightYon = -1;
+        int rightSegment = -1;
         int leftR = -1;
-        int leftYon = -1;
+        int leftSegment = -1;
         int backR = -1;
-        int backYon = -1;
+        int backSegment = -1;
 
         
         for (int i = 0; i < oyunHaritasi.nodeList[connectionNode].connections.GetLength(0); i++)
@@ -450,19 +450,18 @@ public class carIntelligence : MonoBehaviour
             Vector2 roadDir;
             float angleBetweenRoads;
 
-            // Here yon holds the connecting road's entry index, 0 or its last index, and hides the
-            // field until the loop ends.
-            int yon;
+            // entrySegment holds the connecting road's entry index, 0 or its last index.
+            int entrySegment;
             if (oyunHaritasi.roadList[oyunHaritasi.nodeList[connectionNode].connections[i, 1]].endNode1 == connectionNode)
             {
                 roadDir = (oyunHaritasi.roadList[oyunHaritasi.nodeList[connectionNode].connections[i, 1]].pos[1] - oyunHaritasi.roadList[oyunHaritasi.nodeList[connectionNode].connections[i, 1]].pos[0]);
-                yon = 0;
+                entrySegment = 0;
             }
             else
             {
                 int arrayLength = oyunHaritasi.roadList[oyunHaritasi.nodeList[connectionNode].connections[i, 1]].pos.Length;
                 roadDir = (oyunHaritasi.roadList[oyunHaritasi.nodeList[connectionNode].connections[i, 1]].pos[arrayLength-2] - oyunHaritasi.roadList[oyunHaritasi.nodeList[connectionNode].connections[i, 1]].pos[arrayLength - 1]);
-                yon = arrayLength - 1;
+                entrySegment = arrayLength - 1;
             }
 
             // Within 45 degrees is forward, beyond 135 is back, 45..135 is right, and everything
@@ -471,25 +470,25 @@ public class carIntelligence : MonoBehaviour
             if (Mathf.Abs(angleBetweenRoads) < 45)
             {
                 forwardR = oyunHaritasi.nodeList[connectionNode].connections[i, 1];
-                forwardYon = yon;
+                forwardSegment = entrySegment;
             }
             else if (angleBetweenRoads > 135 || angleBetweenRoads < -135)
             {
                 backR = oyunHaritasi.nodeList[connectionNode].connections[i, 1];
-                backYon = yon;
+                backSegment = entrySegment;
             }
             else if (angleBetweenRoads < 135 && angleBetweenRoads > 45)
             {
                 rightR = oyunHaritasi.nodeList[connectionNode].connections[i, 1];
-                rightYon = yon;
+                rightSegment = entrySegment;
             }
             else
             {
                 leftR = oyunHaritasi.nodeList[connectionNode].connections[i, 1];
-                leftYon = yon;
+                leftSegment = entrySegment;
             }
         }
-        // The outer yon field is used here, so n1 is the node point the car is leaving.
+        // The yon field is used here, so n1 is the node point the car is leaving.
         n1 = oyunHaritasi.roadList[currentRoadID].pos[currentRoadSegment + yon];
         // The turn curve's middle point lies 13.5 units past the node along the current heading.
         n2 = n1 + ((nextP - nextP_back).normalized * 13.5f);
@@ -500,27 +499,27 @@ public class carIntelligence : MonoBehaviour
             if (Random.Range(0f, 1f) > .7 && backR != -1)
             {
                 currentRoadID = backR;
-                currentRoadSegment = backYon;
+                currentRoadSegment = backSegment;
             }
             else if (rightR != -1)
             {
                 currentRoadID = rightR;
-                currentRoadSegment = rightYon;
+                currentRoadSegment = rightSegment;
             }
             else if (backR != -1)
             {
                 currentRoadID = backR;
-                currentRoadSegment = backYon;
+                currentRoadSegment = backSegment;
             }
             else if (forwardR != -1)
             {
                 currentRoadID = forwardR;
-                currentRoadSegment = forwardYon;
+                currentRoadSegment = forwardSegment;
             }
             else
             {
                 currentRoadID = leftR;
-                currentRoadSegment = leftYon;
+                currentRoadSegment = leftSegment;
             }
         }
         else
@@ -528,27 +527,27 @@ public class carIntelligence : MonoBehaviour
             if (Random.Range(0f, 1f) > .4 && forwardR != -1)
             {
                 currentRoadID = forwardR;
-                currentRoadSegment = forwardYon;
+                currentRoadSegment = forwardSegment;
             }
             else if (rightR != -1)
             {
                 currentRoadID = rightR;
-                currentRoadSegment = rightYon;
+                currentRoadSegment = rightSegment;
             }
             else if (forwardR != -1)
             {
                 currentRoadID = forwardR;
-                currentRoadSegment = forwardYon;
+                currentRoadSegment = forwardSegment;
             }
             else if (backR != -1)
             {
                 currentRoadID = backR;
-                currentRoadSegment = backYon;
+                currentRoadSegment = backSegment;
             }
             else
             {
                 currentRoadID = leftR;
-                currentRoadSegment = leftYon;
+                currentRoadSegment = leftSegment;
             }
         }
         // Any choice other than the right road slows to a quarter of the current speed, but never
