@@ -44,7 +44,7 @@ public class carIntelligence : MonoBehaviour
 
     int layerMask;
     float curSerit = 1f;
-    Vector2 curSegmentDir;
+    Vector2 laneOffset;
     Vector2 nextP_back;
     Vector2 nextP;
     Harita oyunHaritasi;
@@ -126,9 +126,9 @@ public class carIntelligence : MonoBehaviour
         updateCurrentPoints();
 
         getNextPoint();
-        // curSegmentDir points sideways toward the lane, so turning it 90 degrees gives the
+        // laneOffset points sideways toward the lane, so turning it 90 degrees gives the
         // heading.
-        Vector2 carDir = rotateVector(curSegmentDir, 90);
+        Vector2 carDir = rotateVector(laneOffset, 90);
         transform.rotation = Quaternion.LookRotation(new Vector3(carDir.x, 0, carDir.y));
 
         float diffAngle = Mathf.DeltaAngle(userCar.eulerAngles.y, transform.eulerAngles.y);
@@ -366,9 +366,9 @@ public class carIntelligence : MonoBehaviour
         nextP_back = Bezier(targetPos - 0.01f, n1, n2, n3);
         nextP = Bezier(targetPos, n1, n2, n3);
 
-        curSegmentDir = rotateVector((nextP - nextP_back).normalized * (seritOffset + (curSerit - .5f) * seritWidth), -90);
+        laneOffset = rotateVector((nextP - nextP_back).normalized * (seritOffset + (curSerit - .5f) * seritWidth), -90);
 
-        Vector2 nPos = nextP + curSegmentDir;
+        Vector2 nPos = nextP + laneOffset;
         // Height comes from a downward ray onto the ground layer.
         targetWaypoint = (new Vector3(nPos.x, getHeight(nPos), nPos.y)) + mapYonet.getOffset();
     }
@@ -466,7 +466,7 @@ public class carIntelligence : MonoBehaviour
 
             // Within 45 degrees is forward, beyond 135 is back, 45..135 is right, and everything
             // else, including exactly 45 or 135, is left.
-            angleBetweenRoads = Vector2.SignedAngle(curSegmentDir, roadDir);
+            angleBetweenRoads = Vector2.SignedAngle(laneOffset, roadDir);
             if (Mathf.Abs(angleBetweenRoads) < 45)
             {
                 forwardR = oyunHaritasi.nodeList[connectionNode].connections[i, 1];
