@@ -318,12 +318,12 @@ public class carIntelligence : MonoBehaviour
             }
             if ( (curDirection.magnitude - mov) < updateWaypointDistance)
             {
-                float temp = stepSize;
+                float savedStepSize = stepSize;
                 // If a frame moves past several waypoint distances, stepSize is scaled up for that
                 // one call, e.g. mov 12 and distance 5 give 3x, then restored.
                 stepSize *= Mathf.Ceil(Mathf.Abs(mov) / updateWaypointDistance);
                 getNextPoint();
-                stepSize = temp;
+                stepSize = savedStepSize;
             }
         }
         else
@@ -630,21 +630,21 @@ public class carIntelligence : MonoBehaviour
         if (Physics.Raycast(middleRay, out hit3, raycastLength, layerMask))
             middleRayLength = hit3.distance;
 
-        float raycast_rayLength = Mathf.Min(Mathf.Min(leftRayLength, rightRayLength), middleRayLength);
+        float shortestRayLength = Mathf.Min(Mathf.Min(leftRayLength, rightRayLength), middleRayLength);
 
-        if (raycast_rayLength < raycastLength)
+        if (shortestRayLength < raycastLength)
         {
             // Target speed grows with the gap, e.g. a hit at 11.3 gives 0.7*10 = 7; gaps under 1.3
             // give a negative target, which stops updatePos.
-            float targetRay = 0.7f * (raycast_rayLength - 1.3f);
+            float obstacleSpeed = 0.7f * (shortestRayLength - 1.3f);
             // Braking takes effect at once, while speeding up is eased.
-            if (targetRay < anlikHiz)
+            if (obstacleSpeed < anlikHiz)
             {
-                hedefHiz = targetRay;
+                hedefHiz = obstacleSpeed;
             }
             else
             {
-                hedefHiz = Mathf.Lerp(hedefHiz, targetRay, 0.3f * Time.deltaTime);
+                hedefHiz = Mathf.Lerp(hedefHiz, obstacleSpeed, 0.3f * Time.deltaTime);
             }
         }
         else
