@@ -893,18 +893,18 @@ public class CustomPartsController : MonoBehaviour
     /// <summary>
     /// PlayerPrefs'den kaydetmek için kullanılıyor.
     /// </summary>
-    private void kaydet(string name, int z)
+    private void kaydet(string name, int deger)
     {
         // Keys are prefixed with "Aksesuar", and every write is flushed to disk at once.
-        PlayerPrefs.SetInt("Aksesuar" + name, z);
+        PlayerPrefs.SetInt("Aksesuar" + name, deger);
         PlayerPrefs.Save();
     }
     /// <summary>
     /// PlayerPrefs'den kaydetmek için kullanılıyor.
     /// </summary>
-    private void kaydet(string name, string z)
+    private void kaydet(string name, string deger)
     {
-        PlayerPrefs.SetString("Aksesuar" + name, z);
+        PlayerPrefs.SetString("Aksesuar" + name, deger);
         PlayerPrefs.Save();
     }
 
