@@ -414,7 +414,7 @@ public partial class MenuYonet : MonoBehaviour {
                 str = "You need " + colS1 + sf(memori) + colS2 + "\nto buy this truck. You can earn\n" +
                                       "it by watching a video ad.\n" + "Watch?";
             if (dill == 2)
-                str = str = "Você precisa de" + colS1 + sf(memori) + colS2 + "\npara comprar este caminhão. Você\n" +
+                str = "Você precisa de" + colS1 + sf(memori) + colS2 + "\npara comprar este caminhão. Você\n" +
                                       "pode ganhar assistindo a um\n" + "anúncio em vídeo.\n" +
                                       "Ver?";
             if (dill == 3)
